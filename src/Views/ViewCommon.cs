@@ -1,0 +1,55 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MulSync.Views
+{
+    /// <summary>
+    /// Works out the DPI a form should scale to, picking the API by the Windows version reported by
+    /// GetVersion.
+    /// </summary>
+    public class ViewCommon
+    {
+        private const int MONITOR_DEFAULTTONEAREST = 2;
+
+        public static float GetDpi(Form form)
+        {
+            uint ver = Win32.GetVersion();
+
+            // The low byte is tested against 6 and the next byte against 3. Only when the low byte
+            // is above 6, or is 6 with the next byte at 3 or more, is the per-monitor API used.
+            int minor = (int)ver & 0xFF;
+            int major = (int)(ver >> 8) & 0xFF;
+            if (minor < 6)
+            {
+                return GetDpiClassic(form);
+            }
+            else if (minor == 6 && major < 3)   // for Vista and windows 7 and 8_0
+            {
+                return GetDpiClassic(form);
+            }
+            else                                    // for Windows8_1 higher
+            {
+                // Nearest is asked for so that a window spanning screens, or off every screen,
+                // still maps to one monitor handle.
+                IntPtr intPtr = Win32.MonitorFromWindow(form.Handle, MONITOR_DEFAULTTONEAREST);
+                // 96 is the standard DPI at 100% scaling.
+                uint dpiX = 96, dpiY = 96;
+                Platform.Win8_1.GetInstance().GetDpiForMonitorX(intPtr, (int)MonitorDpiType.MDT_EFFECTIVE_DPI, out dpiX, out dpiY);
+
+                // Only the vertical value is returned; the horizontal one is discarded.
+                return (float)dpiY;
+            }
+        }
+
+        private static float GetDpiClassic(Form form)
+        {
+            // The Graphics is disposed straight after reading so no device context stays held.
+            Graphics g = form.CreateGraphics();
+            float ret = g.DpiX;
+            g.Dispose();
+
+            return ret;
+        }
+    }
+}

@@ -711,10 +711,11 @@ namespace MulSync
 		}
 
 		/// <summary>
-		/// This uses appStatus without a null check. In portable mode it is null when the state
-		/// file is missing.
+		/// In portable mode appStatus is null when the state file is missing; the window then keeps
+		/// its designer layout and the options their defaults.
 		/// </summary>
 		void SetApplicationStatus(ApplicationStatus appStatus) {
+			if (appStatus == null) return;
 			columnHeader1.Width = appStatus.SyncFromWidth;
 			columnHeader3.Width = appStatus.SyncToWidth;
 

@@ -102,8 +102,8 @@ namespace MulSync {
 			string targetDir;
 			// A trailing backslash is ensured so the prefix test matches whole folder names. For
 			// example, C:\a\ matches C:\a\b.txt but not C:\ab\c.txt.
-			if (parentDir[parentDir.Length - 1] == '\\') targetDir = parentDir;
-			else targetDir = parentDir + "\\";
+			if (parentDir[parentDir.Length - 1] == Path.DirectorySeparatorChar) targetDir = parentDir;
+			else targetDir = parentDir + Path.DirectorySeparatorChar;
 			int count = this.SyncTargetItems.Count;
 			for (int i = start+1; i < count; i++) {
                 SyncTargetItem item = this.SyncTargetItems[i];
@@ -175,8 +175,8 @@ namespace MulSync {
 		/// </summary>
 		private void SetToSubItemAction(string parentDir, int start, SyncAction direction) {
 			string targetDir;
-			if (parentDir[parentDir.Length - 1] == '\\') targetDir = parentDir;
-			else targetDir = parentDir + "\\";
+			if (parentDir[parentDir.Length - 1] == Path.DirectorySeparatorChar) targetDir = parentDir;
+			else targetDir = parentDir + Path.DirectorySeparatorChar;
 			int count = this.SyncTargetItems.Count;
 			for (int i = start + 1; i < count; i++) {
                 SyncTargetItem item = this.SyncTargetItems[i];
@@ -302,10 +302,10 @@ namespace MulSync {
 		private void SaveAsMenuItem_Click(object sender, EventArgs e) {
 			int currNo = checkedListBoxSettings.SelectedIndex;
 			if (checkedListBoxSettings.SelectedIndex != -1) {
-				// changeSetupok means the edit was applied, so the list shows the possibly renamed
+				// settingChanged means the edit was applied, so the list shows the possibly renamed
 				// entry. prevSel is reset so the next selection change does not ask again.
 				SettingChangeResult ret = this.CheckSettingModified(currNo);
-				if (ret == SettingChangeResult.changeSetupok) {
+				if (ret == SettingChangeResult.settingChanged) {
 					this.prevSel = -1;
 					SyncSetting setting = this._syncSettings[currNo];
 					this.checkedListBoxSettings.Items[currNo] = setting.Name;
@@ -376,7 +376,7 @@ namespace MulSync {
 			int currNo = checkedListBoxSettings.SelectedIndex;
 			if (checkedListBoxSettings.SelectedIndex != -1) {
 				SettingChangeResult ret = this.CheckSettingModified(currNo);
-				if (ret == SettingChangeResult.changeSetupok) {
+				if (ret == SettingChangeResult.settingChanged) {
 					this.prevSel = -1;
 					SyncSetting setting = this._syncSettings[currNo];
 					this.checkedListBoxSettings.Items[currNo] = setting.Name;
@@ -839,7 +839,7 @@ namespace MulSync {
 				if (this.prevSel == this.checkedListBoxSettings.SelectedIndex) return;
 				// 変更されているとき
 				SettingChangeResult ret = this.CheckSettingModified(this.prevSel);
-				if (ret == SettingChangeResult.changeSetupok) {
+				if (ret == SettingChangeResult.settingChanged) {
 					SyncSetting setting = this._syncSettings[this.prevSel];
 					this.checkedListBoxSettings.Items[this.prevSel] = setting.Name;
 				} else if (ret == SettingChangeResult.changeError) {

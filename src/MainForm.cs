@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using MulSync.Models;
 using MulSync.Properties;
 using MulSync.Settings;
-using MulSync.Strings;
 using MulSync.Views;
 using System.Linq;
 
@@ -579,7 +578,7 @@ namespace MulSync
                 // An edited but unsaved setting is checked first. If it was applied, its list text
                 // is refreshed and prevSel is reset; on changeError the comparison is not started.
                 SettingChangeResult result = CheckSettingModified(selection);
-                if (result == SettingChangeResult.changed)
+                if (result == SettingChangeResult.settingChanged)
                 {
                     // Setting prevSel to -1 stops the selection logic from treating this entry as
                     // the previous selection that still holds edits.
@@ -605,7 +604,7 @@ namespace MulSync
             if (selection != -1)
             {
                 SettingChangeResult result = CheckSettingModified(selection);
-                if (result == SettingChangeResult.changed)
+                if (result == SettingChangeResult.settingChanged)
                 {
                     prevSel = -1;
                     SyncSetting item = _syncSettings[selection];

@@ -699,19 +699,19 @@ namespace MulSync
             // applies to the entry.
             int targCount = this.Settings[target].CopySettings.Count;
 
-            if (fromDir[fromDir.Length - 1] == '\\')
+            if (fromDir[fromDir.Length - 1] == System.IO.Path.DirectorySeparatorChar)
             {
                 fromDirLength--;
                 fromDir = fromDir.Substring(0, fromDirLength);
             }
-            if (toDir[toDir.Length - 1] == '\\')
+            if (toDir[toDir.Length - 1] == System.IO.Path.DirectorySeparatorChar)
             {
                 toDirLength--;
                 toDir = toDir.Substring(0, toDirLength);
             }
 
             var sbTo = new StringBuilder(toDir, 1024);
-            sbTo.Append('\\');
+            sbTo.Append(System.IO.Path.DirectorySeparatorChar);
             int bufBase = sbTo.Length;
 
 
@@ -746,11 +746,11 @@ namespace MulSync
                     for (int j = 0; j < targCount; j++)
                     {
                         //自分以外
-                        string targ = "\\" + this.Settings[target].CopySettings[j].CopyPath + "\\";
+                        string targ = System.IO.Path.DirectorySeparatorChar + this.Settings[target].CopySettings[j].CopyPath + System.IO.Path.DirectorySeparatorChar;
                         // A CopyPath that starts with "\" is a root-relative folder. It matches
                         // only that path or entries below it, and the first such match ends the
                         // search. Example: "\doc" matches "\doc" and "\doc\a.txt" but not "\docs".
-                        if (this.Settings[target].CopySettings[j].CopyPath[0] == '\\')
+                        if (this.Settings[target].CopySettings[j].CopyPath[0] == System.IO.Path.DirectorySeparatorChar)
                         {
                             if (pathName.Length < this.Settings[target].CopySettings[j].CopyPath.Length)
                             {
@@ -763,7 +763,7 @@ namespace MulSync
                                     direction = this.Settings[target].CopySettings[j].CopyDirection;
                                     break;
                                 }
-                                if (pathName[this.Settings[target].CopySettings[j].CopyPath.Length] == '\\')
+                                if (pathName[this.Settings[target].CopySettings[j].CopyPath.Length] == System.IO.Path.DirectorySeparatorChar)
                                 {
                                     direction = this.Settings[target].CopySettings[j].CopyDirection;
                                     break;
@@ -990,19 +990,19 @@ namespace MulSync
 
             int targCount = this.Settings[target].CopySettings.Count;
 
-            if (fromDir[fromDir.Length - 1] == '\\')
+            if (fromDir[fromDir.Length - 1] == System.IO.Path.DirectorySeparatorChar)
             {
                 fromDirLength--;
                 fromDir = fromDir.Substring(0, fromDirLength);
             }
-            if (toDir[toDir.Length - 1] == '\\')
+            if (toDir[toDir.Length - 1] == System.IO.Path.DirectorySeparatorChar)
             {
                 toDirLength--;
                 toDir = toDir.Substring(0, toDirLength);
             }
 
             var sbTo = new StringBuilder(fromDir, 1024);
-            sbTo.Append('\\');
+            sbTo.Append(System.IO.Path.DirectorySeparatorChar);
             int bufBase = sbTo.Length;
 
 
@@ -1031,7 +1031,7 @@ namespace MulSync
                 for (int j = 0; j < targCount; j++)
                 {
                     //自分以外
-                    if (this.Settings[target].CopySettings[j].CopyPath[0] == '\\')
+                    if (this.Settings[target].CopySettings[j].CopyPath[0] == System.IO.Path.DirectorySeparatorChar)
                     {
                         if (pathName.Length < this.Settings[target].CopySettings[j].CopyPath.Length)
                         {
@@ -1044,7 +1044,7 @@ namespace MulSync
                                 direction = this.Settings[target].CopySettings[j].CopyDirection;
                                 break;
                             }
-                            if (pathName[this.Settings[target].CopySettings[j].CopyPath.Length] == '\\')
+                            if (pathName[this.Settings[target].CopySettings[j].CopyPath.Length] == System.IO.Path.DirectorySeparatorChar)
                             {
                                 direction = this.Settings[target].CopySettings[j].CopyDirection;
                                 break;
@@ -1057,7 +1057,7 @@ namespace MulSync
                     }
                     else
                     {
-                        string targ = "\\" + this.Settings[target].CopySettings[j].CopyPath + "\\";
+                        string targ = System.IO.Path.DirectorySeparatorChar + this.Settings[target].CopySettings[j].CopyPath + System.IO.Path.DirectorySeparatorChar;
                         if (toAttribute == false)
                         {
                             var matchDir = this.Settings[target].CopySettings[j].CopyPath;
@@ -1068,7 +1068,7 @@ namespace MulSync
                                 // Example: "\x\bin" with "bin" gives 6 - 3 - 1 = 2, the index of
                                 // the "\" before "bin".
                                 var startCut = pathName.Length - matchDir.Length - 1;
-                                if (pathName[startCut] == '\\')
+                                if (pathName[startCut] == System.IO.Path.DirectorySeparatorChar)
                                 {
                                     direction = this.Settings[target].CopySettings[j].CopyDirection;
                                 }

@@ -54,6 +54,26 @@ namespace MulSync
         void SetActiveAlt(IntPtr hWnd);
     }
 
+    /// <summary>
+    /// ITaskbarList3 interface declaration IID_ITaskbarList3. COM lays out the members of
+    /// ITaskbarList and ITaskbarList2 first, so they are repeated here in vtable order, up to the
+    /// progress members
+    /// </summary>
+    [ComImport()]
+    [Guid("EA1AFB91-9E28-4B86-90E9-9E9F8A5EEFAF")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ITaskbarList3
+    {
+        void HrInit();
+        void AddTab(IntPtr hWnd);
+        void DeleteTab(IntPtr hWnd);
+        void ActivateTab(IntPtr hWnd);
+        void SetActiveAlt(IntPtr hWnd);
+        void MarkFullscreenWindow(IntPtr hWnd, [MarshalAs(UnmanagedType.Bool)] bool fFullscreen);
+        void SetProgressValue(IntPtr hWnd, ulong ullCompleted, ulong ullTotal);
+        void SetProgressState(IntPtr hWnd, TBPFLAG tbpFlags);
+    }
+
     internal enum SettingChangeResult
     {
         settingChanged,

@@ -74,7 +74,6 @@ namespace MulSync
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "CopyForm";
-			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Load += new System.EventHandler(this.CopyFormLoad);
 			this.ResumeLayout(false);

@@ -417,7 +417,6 @@ namespace MulSync
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "DetailSetForm";
-			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Detail settings";
 			this.Shown += new System.EventHandler(this.DetailSetForm_Shown);

@@ -90,7 +90,6 @@ namespace MulSync
 			this.Controls.Add(this.listViewErrors);
 			this.MinimizeBox = false;
 			this.Name = "ErrorForm";
-			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Load += new System.EventHandler(this.ErrorFormLoad);
 			this.ResumeLayout(false);

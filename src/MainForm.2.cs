@@ -596,9 +596,12 @@ namespace MulSync
 				Trace.TraceEvent(TraceEventType.Verbose, 2,
 					"Application setting file : " + appFilename);
 
-				appStateService.ReadAppSettingFile(
-					appFilename, PortableMode,
-					out appStatus, out syncSettingFileHistories);
+				// A missing state file would leave an empty history, which is indexed below.
+				if (System.IO.File.Exists(appFilename)) {
+					appStateService.ReadAppSettingFile(
+						appFilename, PortableMode,
+						out appStatus, out syncSettingFileHistories);
+				}
 
 				this.SetApplicationStatus(appStatus);
 				this.SetSettingFilesMenu(syncSettingFileHistories);
@@ -711,8 +714,8 @@ namespace MulSync
 		}
 
 		/// <summary>
-		/// In portable mode appStatus is null when the state file is missing; the window then keeps
-		/// its designer layout and the options their defaults.
+		/// appStatus is null when the state file is missing; the window then keeps its designer
+		/// layout and the options their defaults.
 		/// </summary>
 		void SetApplicationStatus(ApplicationStatus appStatus) {
 			if (appStatus == null) return;

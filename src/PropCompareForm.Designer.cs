@@ -90,7 +90,6 @@ namespace MulSync
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "PropCompareForm";
-			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "MulSync";
 			this.Load += new System.EventHandler(this.PropCompareFormLoad);

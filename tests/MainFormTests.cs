@@ -100,11 +100,12 @@ namespace MulSync.Tests
                 Assert.Equal(700, form.Width);
                 form.Dispose();
 
+                File.Delete(StateFile(f));
                 string[] pairs = null;
                 gui.On<MainForm>(main => { pairs = Pairs(main); main.Close(); });
                 AppMain.Main(new[] { argument });
                 Assert.Equal(new[] { "photos", "music" }, pairs);
-                Assert.Contains("<configfile>" + argument + "</configfile><configfile2>" + last + "</configfile2>", File.ReadAllText(StateFile(f)));
+                Assert.Contains("<configfile>" + argument + "</configfile><frompathwidth>", File.ReadAllText(StateFile(f)));
             }
         }
 

@@ -581,15 +581,15 @@ namespace MulSync
 				this.SetSettingFilesMenu(syncSettingFileHistories);
 			} else {
 
-				string dataDirectory;
+				string dataDirectory = null;
 
 				try {
 					dataDirectory = Util.GetDataFolder();
 				}
 				catch (Exception) {
-					// Without a data folder nothing is loaded, and the plain title is kept.
+					// Without a data folder the state file and the recent list are not read, and
+					// the plain title is kept unless a file named as argument is loaded below.
 					this.Text = "MulSync";
-					return;
 				}
 
 				string appFilename = dataDirectory + @"\MulSync.xml";
@@ -597,7 +597,7 @@ namespace MulSync
 					"Application setting file : " + appFilename);
 
 				// A missing state file would leave an empty history, which is indexed below.
-				if (System.IO.File.Exists(appFilename)) {
+				if (dataDirectory != null && System.IO.File.Exists(appFilename)) {
 					appStateService.ReadAppSettingFile(
 						appFilename, PortableMode,
 						out appStatus, out syncSettingFileHistories);
@@ -715,10 +715,13 @@ namespace MulSync
 
 		/// <summary>
 		/// appStatus is null when the state file is missing; the window then keeps its designer
-		/// layout and the options their defaults.
+		/// layout and the options their designer ticks, which the two-second option is set to follow.
 		/// </summary>
 		void SetApplicationStatus(ApplicationStatus appStatus) {
-			if (appStatus == null) return;
+			if (appStatus == null) {
+				IgnoreLess2Second = ignoreLess2ToolStripMenuItem.Checked;
+				return;
+			}
 			columnHeader1.Width = appStatus.SyncFromWidth;
 			columnHeader3.Width = appStatus.SyncToWidth;
 

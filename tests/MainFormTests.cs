@@ -100,7 +100,7 @@ namespace MulSync.Tests
                 Assert.Equal(700, form.Width);
                 form.Dispose();
 
-                File.Delete(StateFile(f));
+                Directory.Delete(Path.GetDirectoryName(StateFile(f)), true);
                 string[] pairs = null;
                 gui.On<MainForm>(main => { pairs = Pairs(main); main.Close(); });
                 AppMain.Main(new[] { argument });
@@ -252,14 +252,12 @@ namespace MulSync.Tests
                 Assert.Equal(System.Drawing.Color.FromArgb(220, 253, 198), row.BackColor);
                 Assert.Equal(Resources.mesToFrom, Row(form, Path.Combine(f.Dst, "dst.txt"), 2).SubItems[1].Text);
                 Assert.Equal(Resources.mesConfrict, Row(form, Path.Combine(f.Src, "clash")).SubItems[1].Text);
-                Assert.Equal(Counts(5, 1, 2, 0, 1, 1), Status(form));
+                Assert.Equal(Counts(4, 1, 1, 0, 1, 1), Status(form));
                 Assert.True(Ctl<ToolStripButton>(form, "copyButton").Enabled);
 
-                ToolStripMenuItem ignore = Ctl<ToolStripMenuItem>(form, "ignoreLess2ToolStripMenuItem");
-                ignore.Checked = false;
-                ignore.Checked = true;
+                Ctl<ToolStripMenuItem>(form, "ignoreLess2ToolStripMenuItem").Checked = false;
                 CompareAll(form);
-                Assert.Equal(Counts(4, 1, 1, 0, 1, 1), Status(form));
+                Assert.Equal(Counts(5, 1, 2, 0, 1, 1), Status(form));
 
                 Ctl<TextBox>(form, "textBoxFrom").Text = Path.Combine(f.Root, "missing");
                 Click(form, "buttonUpdate");

@@ -659,6 +659,15 @@ namespace MulSync
 
 			// Load the file
 			if (appModel.ReadSyncSettingFile(confFile) == false) {
+				// The failed read has emptied or partly filled the pairs, so the list is made to
+				// show just those, with none selected or checked.
+				prevSel = -1;
+				checkedListBoxSettings.Items.Clear();
+				foreach (SyncSetting setting in _syncSettings) {
+					checkedListBoxSettings.Items.Add(setting.Name);
+				}
+				checkButton.Enabled = false;
+				checkMenuItem.Enabled = false;
 				eventSkip = false;
 				return false;
 			}

@@ -844,7 +844,9 @@ namespace MulSync {
 					this.checkedListBoxSettings.Items[this.prevSel] = setting.Name;
 				} else if (ret == SettingChangeResult.changeError) {
 					// The previous setting could not be applied. The form is left holding its
-					// edits, and prevSel is not moved.
+					// edits, prevSel is not moved, and the selection goes back to it; that
+					// reselection returns above without a second prompt.
+					this.checkedListBoxSettings.SelectedIndex = this.prevSel;
 					return;	// セーブ出来ない
 				}
 			}

@@ -166,6 +166,11 @@ namespace MulSync.Tests
                 Assert.Equal(f.Root, settings[0].SyncTo);
                 Assert.Equal(f.Dst, Ctl<TextBox>(form, "textBoxFrom").Text);
 
+                int shown = gui.Messages.Count;
+                Ctl<TextBox>(form, "textBoxSettingName").Text = "";
+                list.SelectedIndex = 0;
+                Assert.Equal(new[] { Resources.mesQuerySettingChange, Resources.mesSpecifyName }, gui.Messages.Skip(shown));
+                Assert.Equal(1, list.SelectedIndex);
                 Ctl<TextBox>(form, "textBoxSettingName").Text = "second";
                 Click(form, "buttonUpdate");
                 Assert.Equal(new[] { "one", "second" }, Pairs(form));
@@ -210,6 +215,11 @@ namespace MulSync.Tests
 
                 form = Gui.Start();
                 Assert.Equal(new[] { "docs" }, Pairs(form));
+                File.WriteAllText(file, "<settings>");
+                gui.Answers.Enqueue(DialogResult.No);
+                Click(form, "historyMenuItem1");
+                Assert.Equal(Resources.mesFailedOpenSettingsSet, gui.Messages.Last());
+                Assert.Empty(Pairs(form));
             }
         }
 

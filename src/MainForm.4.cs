@@ -93,10 +93,11 @@ namespace MulSync {
 		}
 		/// <summary>
 		/// Walks the rows that follow the parent at index start, for as long as their FileFrom lies
-		/// under parentDir, and sets them to follow the action given for the parent. This relies on
-		/// SyncTargetItems being ordered so that a folder's contents come directly after it. The
-		/// first path outside the folder ends the walk. parentDir must not be empty, because its
-		/// last character is read.
+		/// under parentDir, and sets them to follow the action given for the parent. SyncTargetItems
+		/// is ordered by path with OrdinalIgnoreCase, so a folder's contents follow it, with only the
+		/// rows beside it whose names start with its name (such as "docs.txt" beside "docs") sorting
+		/// in between. Those are passed over, and the first other path ends the walk. parentDir must
+		/// not be empty, because its last character is read.
 		/// </summary>
 		private void SetFromSubItemAction(string parentDir, int start, SyncAction direction) {
 			string targetDir;
@@ -114,8 +115,12 @@ namespace MulSync {
 				// check comes first so that Substring is never asked for more characters than the
 				// path has.
 				if (targetDir.Length > item.FileFrom.Length ||
-					!item.FileFrom.Substring(0, targetDir.Length).Equals(targetDir, StringComparison.OrdinalIgnoreCase)) 
-                    break;
+					!item.FileFrom.Substring(0, targetDir.Length).Equals(targetDir, StringComparison.OrdinalIgnoreCase)) {
+					// A longer path that starts with the folder's name is a row beside it. The
+					// folder's own path again is a later pair's row and ends the walk.
+					if (item.FileFrom.Length > parentDir.Length && item.FileFrom.StartsWith(parentDir, StringComparison.OrdinalIgnoreCase)) continue;
+					break;
+				}
 
 				// Maps the list index to the row's position in the view, since the view may be
 				// sorted. If no row has this Tag, the result is -1.
@@ -184,7 +189,11 @@ namespace MulSync {
 				if (string.IsNullOrEmpty(item.FileTo)) continue;
 				if (targetDir.Length > item.FileTo.Length ||
 					!item.FileTo.Substring(0, targetDir.Length).
-					Equals(targetDir, StringComparison.OrdinalIgnoreCase)) break;
+					Equals(targetDir, StringComparison.OrdinalIgnoreCase)) {
+					// Rows beside the folder are passed over as in SetFromSubItemAction.
+					if (item.FileTo.Length > parentDir.Length && item.FileTo.StartsWith(parentDir, StringComparison.OrdinalIgnoreCase)) continue;
+					break;
+				}
 
 				int si = this.ItemPosToViewPos(i);
 				ListViewItem li = this.syncList.Items[si];

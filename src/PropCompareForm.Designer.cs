@@ -57,6 +57,7 @@ namespace MulSync
 			// 
 			// columnHeaderItem
 			// 
+			this.columnHeaderItem.Text = "";
 			this.columnHeaderItem.Width = 100;
 			// 
 			// columnHeaderSource

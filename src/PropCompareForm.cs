@@ -73,6 +73,7 @@ namespace MulSync
 				this.listViewCompare.Items.Add(new ListViewItem(new string[] { names[i], from[i], to[i] }));
 			}
 			this.listViewCompare.EndUpdate();
+			this.listViewCompare.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
 		}
 
 		#endregion

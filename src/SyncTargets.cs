@@ -550,14 +550,13 @@ namespace MulSync
         /// <summary>
         /// Lists every source entry below a folder that clashes with a destination file. Each is
         /// added as NoAction under a Confrict parent and marked as checked so later passes skip it.
-        /// This relies on the sorted order keeping the entries under parentDir together. It stops
-        /// at the first non-matching entry after a match.
+        /// All entries are walked, because entries beside the folder whose names start with its
+        /// name (such as "clash.txt" beside "clash") may sort between the folder and its contents.
         /// </summary>
         private bool SetFromConfrict(string parentDir, string toDir)
         {
             SyncTargetItem nowTarget;
             bool attribute = true;
-            bool is2 = false;
 
             foreach (KeyValuePair<string, FileItem> pair in fromInfo)
             {
@@ -569,9 +568,11 @@ namespace MulSync
                 {
                     continue;
                 }
-                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase))
+                // Only the folder itself and the entries inside it, its path followed by the
+                // separator, match.
+                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
+                    (name2.Length == parentDir.Length || name2[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
                 {
-                    is2 = true;
                     // The folder itself is already in targets as the conflict item and is not
                     // added again.
                     if (name2.Length == parentDir.Length)
@@ -609,10 +610,6 @@ namespace MulSync
                         targets.Add(nowTarget);
                     }
                 }
-                else if (is2)
-                {
-                    return false;
-                }
             }
             return true;
         }
@@ -625,7 +622,6 @@ namespace MulSync
         {
             SyncTargetItem nowTarget;
             bool attribute = true;
-            bool is2 = false;
             foreach (KeyValuePair<string, FileItem> pair in toInfo)
             {
                 string name2 = pair.Value.fullName;
@@ -635,9 +631,11 @@ namespace MulSync
                 {
                     continue;
                 }
-                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase))
+                // Only the folder itself and the entries inside it, its path followed by the
+                // separator, match.
+                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
+                    (name2.Length == parentDir.Length || name2[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
                 {
-                    is2 = true;
                     if (name2.Length == parentDir.Length)
                     {
                         continue;
@@ -671,10 +669,6 @@ namespace MulSync
                         NoActionItems++;
                         targets.Add(nowTarget);
                     }
-                }
-                else if (is2)
-                {
-                    return;
                 }
             }
             return;

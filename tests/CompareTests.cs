@@ -20,7 +20,8 @@ namespace MulSync.Tests
                 f.File(f.Src, "srcDir/in.txt"); f.File(f.Dst, "dstDir/in.txt");
                 f.File(f.Src, "size.txt", "longer"); f.File(f.Dst, "size.txt", "short");
                 f.File(f.Src, "equal.txt"); f.File(f.Dst, "equal.txt");
-                f.File(f.Src, "clash"); f.File(f.Dst, "clash/x.txt");
+                f.File(f.Src, "clash"); f.File(f.Dst, "clash/x.txt"); f.File(f.Dst, "clash.txt"); f.File(f.Dst, "clash2.txt");
+                f.File(f.Dst, "fold"); f.File(f.Src, "fold/y.txt"); f.File(f.Src, "fold.txt"); f.File(f.Src, "fold2.txt");
 
                 SyncTargets targets = Compare.Run(false, f.Pair());
 
@@ -32,13 +33,16 @@ namespace MulSync.Tests
                     { "srcDir", SyncAction.CreateDestination }, { "srcDir/in.txt", SyncAction.ToDestination },
                     { "dstDir", SyncAction.CreateSource }, { "dstDir/in.txt", SyncAction.ToSource },
                     { "size.txt", SyncAction.ToDestination }, { "clash", SyncAction.Confrict },
-                    { "clash/x.txt", SyncAction.NoAction },
+                    { "clash/x.txt", SyncAction.NoAction }, { "clash.txt", SyncAction.ToSource }, { "clash2.txt", SyncAction.ToSource },
+                    { "fold", SyncAction.Confrict }, { "fold/y.txt", SyncAction.NoAction },
+                    { "fold.txt", SyncAction.ToDestination }, { "fold2.txt", SyncAction.ToDestination },
                 };
                 Assert.Equal(expected.OrderBy(p => p.Key), rows.ToDictionary(p => p.Key, p => p.Value.Direction).OrderBy(p => p.Key));
                 Assert.Equal(SyncAction.Confrict, rows["clash/x.txt"].ParentDirection);
+                Assert.Equal(SyncAction.Confrict, rows["fold/y.txt"].ParentDirection);
                 Assert.Equal(Path.Combine(f.Dst, "onlySrc.txt"), Path.GetFullPath(rows["onlySrc.txt"].PathTo));
                 Assert.Equal(Path.Combine(f.Src, "dstDir", "in.txt"), Path.GetFullPath(rows["dstDir/in.txt"].PathFrom));
-                Assert.Equal(new[] { 4, 5, 1, 0, 1 },
+                Assert.Equal(new[] { 6, 7, 2, 0, 2 },
                     new[] { targets.ToSrcItems, targets.ToDestItems, targets.ConfrictItems, targets.DeleteItems, targets.NoActionItems });
             }
         }

@@ -301,21 +301,21 @@ namespace MulSync.Tests
             using (var f = new Folders())
             using (var gui = new Gui())
             {
-                f.File(f.Src, "srcDir/a.txt"); f.File(f.Src, "srcDir/b.txt");
-                f.File(f.Dst, "dstDir/c.txt");
+                f.File(f.Src, "srcDir/a.txt"); f.File(f.Src, "srcDir/b.txt"); f.File(f.Src, "srcDir.txt");
+                f.File(f.Dst, "dstDir/c.txt"); f.File(f.Dst, "dstDir.txt");
                 f.File(f.Src, "both.txt", "new", 10); f.File(f.Dst, "both.txt", "old");
                 MainForm form = Compared(f);
                 ListViewItem folder = Row(form, Path.Combine(f.Src, "srcDir"));
                 ListViewItem[] children = { Row(form, Path.Combine(f.Src, "srcDir", "a.txt")), Row(form, Path.Combine(f.Src, "srcDir", "b.txt")) };
                 Func<string[]> actions = () => new[] { folder }.Concat(children).Select(r => r.SubItems[1].Text).ToArray();
-                Assert.Equal(Counts(6, 2, 4, 0, 0, 0), Status(form));
+                Assert.Equal(Counts(8, 3, 5, 0, 0, 0), Status(form));
 
                 Select(form, folder);
                 Assert.True(Ctl<ToolStripButton>(form, "deleteButton").Enabled);
                 Assert.False(Ctl<ToolStripButton>(form, "leftButton").Enabled);
                 Click(form, "deleteButton");
                 Assert.Equal(new[] { Resources.mesDelete, Resources.mesKeep, Resources.mesKeep }, actions());
-                Assert.Equal(Counts(6, 2, 1, 1, 0, 2), Status(form));
+                Assert.Equal(Counts(8, 3, 2, 1, 0, 2), Status(form));
                 Select(form, children[0]);
                 Assert.False(Ctl<ToolStripButton>(form, "rightButton").Enabled);
                 Assert.False(Ctl<ToolStripMenuItem>(form, "keepMenuItem").Enabled);
@@ -323,7 +323,7 @@ namespace MulSync.Tests
                 Select(form, folder);
                 Click(form, "rightButton");
                 Assert.Equal(new[] { Resources.mesFromTo, Resources.mesFromTo, Resources.mesFromTo }, actions());
-                Assert.Equal(Counts(6, 2, 4, 0, 0, 0), Status(form));
+                Assert.Equal(Counts(8, 3, 5, 0, 0, 0), Status(form));
                 Click(form, "keepMenuItem");
                 Assert.Equal(new[] { Resources.mesKeep, Resources.mesKeep, Resources.mesKeep }, actions());
                 Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 255), children[1].BackColor);
@@ -423,9 +423,14 @@ namespace MulSync.Tests
                 Assert.False(Ctl<ToolStripButton>(form, "rightPropertyButton").Enabled);
 
                 string[][] shown = null;
+                ColumnHeader header = null;
+                int needed = 0;
                 gui.On<PropCompareForm>(dialog => {
-                    shown = Private.Get<ListView>(dialog, "listViewCompare").Items.Cast<ListViewItem>()
+                    ListView list = Private.Get<ListView>(dialog, "listViewCompare");
+                    shown = list.Items.Cast<ListViewItem>()
                         .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray()).ToArray();
+                    header = list.Columns[0];
+                    needed = TextRenderer.MeasureText("Last write time", list.Font).Width;
                     dialog.Close();
                 });
                 Click(form, "compareButton");
@@ -433,6 +438,8 @@ namespace MulSync.Tests
                 Assert.Equal(new[] { "Path", file, "" }, shown[1]);
                 Assert.Equal(new[] { "Size", "5", "" }, shown[2]);
                 Assert.Equal(File.GetLastWriteTime(file).ToString(), shown[3][1]);
+                Assert.Equal("", header.Text);
+                Assert.True(header.Width > needed);
             }
         }
 

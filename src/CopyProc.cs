@@ -249,7 +249,7 @@ namespace MulSync
 					// The failure is counted, logged and added to the error form. The loop goes on
 					// unless stopOnFirstError is set.
 					this.CopyErrorCount++;
-					if (this.targets[i].FileFrom != null) { errorMessage = "同期元：" + this.targets[i].FileFrom; }
+					errorMessage = this.targets[i].FileFrom != null ? "同期元：" + this.targets[i].FileFrom : "";
 					if (this.targets[i].FileTo != null) { errorMessage += "\n同期先：" + this.targets[i].FileTo; }
 					errorMessage += "\n原因：" + exc.Message;
 					this.Trace.TraceEvent(TraceEventType.Verbose, 5, "File copy error : " + this.errorMessage);
@@ -292,7 +292,13 @@ namespace MulSync
 			fileopstruct.fAnyOperationsAborted = true;
 			fileopstruct.hNameMappings = IntPtr.Zero;
 			fileopstruct.lpszProgressTitle = String.Empty;
-			Win32.SHFileOperation(ref fileopstruct);
+			// With the error UI suppressed, a failure is known only from the result, which is
+			// thrown so that the item counts as failed.
+			int result = Win32.SHFileOperation(ref fileopstruct);
+			if (result != 0)
+			{
+				throw new Win32Exception(result);
+			}
 		}
 
 		#region ファイル/フォルダ削除系
@@ -305,8 +311,10 @@ namespace MulSync
 		{
 			DirectoryInfo dirinf = new DirectoryInfo(dirName);
 			// Contents are removed one by one so each file passes through FileDelete's attribute
-			// reset and the recycle bin choice.
-			foreach (FileSystemInfo fsi in dirinf.GetFileSystemInfos())
+			// reset and the recycle bin choice. A junction or symbolic link is removed itself,
+			// without entering the folder it points to.
+			bool isLink = (dirinf.Attributes & FileAttributes.ReparsePoint) != 0;
+			foreach (FileSystemInfo fsi in isLink ? new FileSystemInfo[0] : dirinf.GetFileSystemInfos())
 			{
 				if ((fsi.Attributes & FileAttributes.Directory) != 0)
 				{
@@ -400,7 +408,7 @@ namespace MulSync
 			{
 				attributes |= FileAttributes.Archive;
 			}
-			if ((attribute & 64) == 64)
+			if ((attribute & 16384) == 16384)
 			{
 				attributes |= FileAttributes.Encrypted;
 			}
@@ -437,8 +445,9 @@ namespace MulSync
 		private void SolveConfrict()
 		{
 			// For a conflict whose side is missing (AttributeFrom or AttributeTo false), later
-			// entries under that path are set to NoAction. Only entries after i are checked, so
-			// items must follow their folder in the list.
+			// entries at that path or under it, the path followed by the separator, are set to
+			// NoAction. Only entries after i are checked, so items must follow their folder in the
+			// list.
 			for (int i = 0; i < this.targets.Count; i++)
 			{
 				// 競合して同期先確認時ダイレクトリ
@@ -451,7 +460,7 @@ namespace MulSync
 						{
 							if (this.targets[j].PathFrom != null)
 							{
-								if (this.targets[j].PathFrom.StartsWith(this.targets[i].PathFrom))
+								if ((this.targets[j].PathFrom + Path.DirectorySeparatorChar).StartsWith(this.targets[i].PathFrom + Path.DirectorySeparatorChar))
 								{
 									// 無効化されたファイルは同期処理の対象外になる
 									this.targets[j].Direction = SyncAction.NoAction;
@@ -466,7 +475,7 @@ namespace MulSync
 						{
 							if (this.targets[j].PathTo != null)
 							{
-								if (this.targets[j].PathTo.StartsWith(this.targets[i].PathTo))
+								if ((this.targets[j].PathTo + Path.DirectorySeparatorChar).StartsWith(this.targets[i].PathTo + Path.DirectorySeparatorChar))
 								{
 									// 無効化されたファイルは同期処理の対象外になる
 									this.targets[j].Direction = SyncAction.NoAction;

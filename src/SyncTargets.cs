@@ -111,10 +111,11 @@ namespace MulSync
             }
 
             // The first entry arrives with the find handle and must be handled before
-            // FindNextFile, or it would be lost.
-            CreateFileItem(infoList, targetDir, baseLen, builderLen, ref newInfo);
+            // FindNextFile, or it would be lost. Any entry that is a subfolder which cannot be
+            // listed makes this whole listing fail.
+            bool listed = CreateFileItem(infoList, targetDir, baseLen, builderLen, ref newInfo);
 
-            bool ret = true;
+            bool ret = listed;
             while (ret)
             {
                 // Cancellation is checked between entries, so a large directory stops early. The
@@ -127,14 +128,15 @@ namespace MulSync
                 ret = Win32.FindNextFile(findHandle, out newInfo);
                 if (ret)
                 {
-                    CreateFileItem(infoList, targetDir, baseLen, builderLen, ref newInfo);
+                    ret = listed = CreateFileItem(infoList, targetDir, baseLen, builderLen, ref newInfo);
                     continue;
                 }
                 var ecode = Win32.GetLastError();
                 switch (ecode)
                 {
                     // ERROR_MORE_DATA keeps the loop going. ERROR_NO_MORE_FILES (18) is the normal
-                    // end of the listing. Any other code ends the loop with ErrorMessage set.
+                    // end of the listing. Any other code ends the loop with ErrorMessage set, and
+                    // the listing fails.
                     case ERROR_MORE_DATA:
                         ret = true;
                         break;
@@ -142,11 +144,12 @@ namespace MulSync
                         break;
                     default:
                         ErrorMessage = String.Format(CultureInfo.CurrentCulture, Properties.Resources.mesContentsFindFail, targetDir.ToString(), ecode);
+                        listed = false;
                         break;
                 }
             }
             Win32.FindClose(findHandle);
-            return true;
+            return listed;
         }
 
         /// <summary>

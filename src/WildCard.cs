@@ -21,8 +21,8 @@ internal static class WildCard
     /// <c>true</c> if <paramref name="input"/> is a match to given <paramref name="pattern"/>; <c>false</c> otherwise.
     /// </returns>
     /// <remarks>
-    /// This comparer uses no recursion at all. Instead it repeatedly compares the
-    /// largest parts possible and uses other string methods.
+    /// This comparer recurses only to compare a run without '*' at one position. Otherwise it
+    /// repeatedly compares the largest parts possible and uses other string methods.
     /// </remarks>
     public static bool IsMatch(string input, string pattern, StringComparison comparisonType)
     {
@@ -74,23 +74,27 @@ internal static class WildCard
 
                 int wildcardStart = ip;
 
-                // proceed to next wildcard position (or end of string).
-                while (ip < patternLength && pattern[ip] != '*' && pattern[ip] != '?')
+                // proceed to next '*' (or end of string); a '?' belongs to the run.
+                while (ip < patternLength && pattern[ip] != '*')
                 {
                     ip++;
                 }
 
-                // The literal run after '*' is taken at its first occurrence at or after the
-                // consumed position, with no backtracking. For example, "a*b" against "axbyb"
-                // finds 'b' at index 2 and consumes 3 characters, so the final check (3 != 5)
-                // fails. An empty run, when '*' is directly followed by '?', consumes nothing
-                // here.
+                // The run after '*' is taken at the first position at or after the consumed one
+                // where it matches, '?' standing for any one character; the next '*' takes
+                // whatever a later position would have skipped. The run that ends the pattern must
+                // end the input, so "a*b" against "axbyb" takes the last 'b'.
                 if (wildcardStart != ip)
                 {
                     string wildcard = pattern.Substring(wildcardStart, ip - wildcardStart);
-                    int j = input.IndexOf(wildcard, currentMatchCount, comparisonType);
+                    int j = ip == patternLength ? Math.Max(inputLength - wildcard.Length, currentMatchCount) : currentMatchCount;
 
-                    if (j == -1)
+                    while (j + wildcard.Length <= inputLength && !IsMatch(input.Substring(j, wildcard.Length), wildcard, comparisonType))
+                    {
+                        j = ip == patternLength ? inputLength : j + 1;
+                    }
+
+                    if (j + wildcard.Length > inputLength)
                     {
                         return false;
                     }

@@ -52,7 +52,7 @@ namespace MulSync.Tests
         {
             using (var f = new Folders())
             {
-                foreach (string name in new[] { "keep.txt", "skip.txt", "a.tmp", "re12.log", "re.log", "cache/c.txt",
+                foreach (string name in new[] { "keep.txt", "skip.txt", "a.tmp", "a.tmp.tmp", "re12.log", "re.log", "cache/c.txt",
                                                  "sub/cache/c.txt", "build/b.txt", "sub/build/b.txt", "sub/x.txt" })
                 {
                     f.File(f.Src, name);

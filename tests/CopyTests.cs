@@ -11,6 +11,9 @@ namespace MulSync.Tests
     /// <summary>J9: CopyProc on the list a real compare produced.</summary>
     public class CopyTests
     {
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int symlink(string target, string link);
+
         private static CopyProc Copy(SyncTargets targets, ErrorForm errors, bool stopOnFirstError = false, bool useTrash = false)
         {
             var copyProc = new CopyProc {
@@ -63,11 +66,16 @@ namespace MulSync.Tests
                 f.File(f.Dst, "keep.txt");
                 f.File(f.Src, "fileWins"); f.File(f.Dst, "fileWins/x.txt");
                 f.File(f.Src, "folderWins/y.txt", "y"); f.File(f.Dst, "folderWins");
+                f.File(f.Src, "clash/c.txt"); f.File(f.Dst, "clash"); f.File(f.Src, "clash.txt", "c");
+                string outside = f.File(f.Root, "outside/keep.txt");
+                Assert.Equal(0, symlink(Path.GetDirectoryName(outside), Path.Combine(f.Src, "delSrc", "link")));
                 SyncTargets targets = Compare.Run(false, f.Pair());
                 var rows = Compare.Rows(targets, f);
                 rows["delBoth.txt"].Direction = SyncAction.Delete;
                 rows["delSrc"].Direction = SyncAction.Delete;
                 rows["delSrc/in.txt"].Direction = SyncAction.NoAction;
+                rows["delSrc/link"].Direction = SyncAction.NoAction;
+                rows["delSrc/link/keep.txt"].Direction = SyncAction.NoAction;
                 rows["keep.txt"].Direction = SyncAction.NoAction;
                 rows["fileWins"].Direction = SyncAction.ToDestination;
                 rows["folderWins"].Direction = SyncAction.ToDestination;
@@ -75,8 +83,9 @@ namespace MulSync.Tests
 
                 Assert.True(Copy(targets, errors).CopyResult);
 
-                Assert.Equal(new[] { "fileWins=x", "folderWins/", "folderWins/y.txt=y" }, Folders.Tree(f.Src));
-                Assert.Equal(new[] { "fileWins=x", "folderWins/", "folderWins/y.txt=y", "keep.txt=x" }, Folders.Tree(f.Dst));
+                Assert.Equal(new[] { "clash.txt=c", "clash/", "clash/c.txt=x", "fileWins=x", "folderWins/", "folderWins/y.txt=y" }, Folders.Tree(f.Src));
+                Assert.Equal(new[] { "clash.txt=c", "clash=x", "fileWins=x", "folderWins/", "folderWins/y.txt=y", "keep.txt=x" }, Folders.Tree(f.Dst));
+                Assert.True(File.Exists(outside));
             }
         }
 
@@ -152,6 +161,16 @@ namespace MulSync.Tests
                 Assert.Contains("Path=" + Path.Combine(f.Src, "gone.txt"), File.ReadAllText(Path.Combine(trash, "info", "gone.txt.trashinfo")));
                 Assert.True(File.Exists(Path.Combine(trash, "files", "in.txt")));
                 Assert.True(Directory.Exists(Path.Combine(trash, "files", "goneDir")));
+
+                string kept = f.File(f.Src, "kept.txt");
+                targets = Compare.Run(false, f.Pair());
+                targets.targets[0].Direction = SyncAction.Delete;
+                Directory.Delete(trash, true);
+                File.WriteAllText(trash, "no trash folder here");
+                CopyProc copyProc = Copy(targets, errors, useTrash: true);
+                Assert.False(copyProc.CopyResult);
+                Assert.Equal(1, copyProc.CopyErrorCount);
+                Assert.True(File.Exists(kept));
             }
         }
     }

@@ -86,6 +86,11 @@ namespace MulSync.Models
                     while (dirsetEnum.MoveNext())
                     {
                         XmlNode dirsetNode = (XmlNode)dirsetEnum.Current;
+                        // A comment or text between the sets has no attributes and is no set.
+                        if (dirsetNode.NodeType != XmlNodeType.Element)
+                        {
+                            continue;
+                        }
                         SyncSetting syncSet = new SyncSetting();
                         // Without a SetName attribute the set keeps the default name from
                         // SyncSetting.

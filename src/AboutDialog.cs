@@ -35,22 +35,17 @@ namespace MulSync
 		{
 			// 再起処理しているので、こちらで初期化する
 			dpiNew = Views.ViewCommon.GetDpi(this);
-			float ratio = 1f;
-			// Fonts only grow: 96 to 144 DPI gives a ratio of 1.5, while 144 to 96 leaves it at 1.
-			if (dpiNew > dpiOld)
-			{
-				ratio = dpiNew / dpiOld;
-			}
 
+			// CreateFont converts the point size at the new DPI, which alone scales the font.
 			if (!targetControl.HasChildren)
 			{
-				targetControl.Font = this.CreateFont(targetControl.Font.Name, targetControl.Font.SizeInPoints * ratio, targetControl.Font.Style);
+				targetControl.Font = this.CreateFont(targetControl.Font.Name, targetControl.Font.SizeInPoints, targetControl.Font.Style);
 				return;
 			}
 
 			foreach (Control childControl in targetControl.Controls)
 			{
-				childControl.Font = this.CreateFont(childControl.Font.Name, childControl.Font.SizeInPoints * ratio, childControl.Font.Style);
+				childControl.Font = this.CreateFont(childControl.Font.Name, childControl.Font.SizeInPoints, childControl.Font.Style);
 				if (childControl.HasChildren)
 				{
 					this.ApplyFontAll(childControl);

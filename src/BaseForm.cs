@@ -38,14 +38,15 @@ namespace MulSync
 			{
 				this.dpiNew = Views.ViewCommon.GetDpi(this);
 				// Scale resizes every control in one call. The font is then rebuilt for the new
-				// DPI.
+				// DPI and applied, and later changes are scaled relative to this DPI.
 				if ((this.dpiOld != 0) && (this.dpiOld != this.dpiNew))
 				{
 					// ここにforで各コントロールのScaleを呼ぶことも可能だが衝撃がある
 					// それをフォーム全体で出来る
 					float ratio = this.dpiNew / this.dpiOld;
 					this.Scale(new SizeF(ratio, ratio));
-					this.FindBetterFont();
+					this.ApplyFont(this);
+					this.dpiOld = this.dpiNew;
 				}
 			}
 		}
@@ -105,6 +106,7 @@ namespace MulSync
 
 			// 游ゴシック Meduim
 			FontFamily[] fontFamilies = installedFontCollection.Families;
+			installedFontCollection.Dispose();
 
 			// Families are tried in order of preference and the first one installed wins, all at 9
 			// pt.
@@ -135,6 +137,7 @@ namespace MulSync
 			InstalledFontCollection installedFontCollection = new InstalledFontCollection();
 
 			var targetFamily = installedFontCollection.Families.Where(f => f.Name == "Segoe UI").ToArray();
+			installedFontCollection.Dispose();
 
 			if (targetFamily.Length != 0)
 			{

@@ -115,13 +115,13 @@ namespace MulSync
 				toolStripStatusLabel1.Text = "";
 				Application.DoEvents();
 
-				// BAD USER NAME, INVALID PASSWORD, CONNECTION ABORTED (TRY AGAIN)
+				// BAD USER NAME, INVALID PASSWORD (TRY AGAIN)
 				if (result == 2202 ||
-					result == 86   ||
-					result == 1236) {
+					result == 86) {
 					// These codes go straight back to WNetAddConnection2 without asking the user,
 					// so the interactive logon prompt appears again. A user who keeps failing
-					// logon is only released by cancelling it.
+					// logon is only released by cancelling it. An aborted connection shows no
+					// prompt, so it is asked about and waited for below like other failures.
 					continue;
 				}
 
@@ -459,6 +459,9 @@ namespace MulSync
 				MessageBox.Show("IOException:" + configPath,
 					Resources.mesError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			} catch (InvalidOperationException) {
+				MessageBox.Show(Resources.mesSyncFileWriteFailed + ":" + configPath,
+					Resources.mesError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			} catch (UnauthorizedAccessException) {
 				MessageBox.Show(Resources.mesSyncFileWriteFailed + ":" + configPath,
 					Resources.mesError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
@@ -856,7 +859,7 @@ namespace MulSync
 			// Slide the existing history down
 			for (int i = pos; i > 0; i--) {
 				syncSettingFileHistories[i].Filename = syncSettingFileHistories[i - 1].Filename;
-				syncSettingFileHistories[i].Displayname = @"&" + (i - 1) + " " + syncSettingFileHistories[i - 1].Filename;
+				syncSettingFileHistories[i].Displayname = @"&" + (i + 1) + " " + syncSettingFileHistories[i - 1].Filename;
 				syncSettingFileHistories[i].IsEnabled = true;
 
 				// The initial value only satisfies definite assignment. The loop runs with i from

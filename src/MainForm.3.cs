@@ -80,7 +80,7 @@ namespace MulSync
             int _menu_width = (int)(_r.Right - mainTable.ColumnStyles[0].Width);
 
             // 右側の列の幅
-            mainTable.ColumnStyles[1] = new ColumnStyle(SizeType.Absolute, _menu_width - (int)(220.0f * (dpiNew / 96.0f)));
+            mainTable.ColumnStyles[1] = new ColumnStyle(SizeType.Absolute, _menu_width);
 
             // 設定一覧のグループボックスの大きさ
             SettingGroup.Size = new Size((int)(216.0f * (dpiNew / 96.0f)), (int)(256.0f * (dpiNew / 96.0f)));
@@ -467,11 +467,11 @@ namespace MulSync
                 // ボタンを無効にして終了
                 leftOpenButton.Enabled = false;
                 // An item whose direction comes from its parent folder cannot be changed on its
-                // own, so everything is disabled. compareButton is not touched here and keeps its
-                // earlier state.
+                // own, so everything is disabled.
                 leftPropertyButton.Enabled = false;
                 rightOpenButton.Enabled = false;
                 rightPropertyButton.Enabled = false;
+                compareButton.Enabled = false;
 
                 leftButton.Enabled = false;
                 rightButton.Enabled = false;
@@ -492,8 +492,8 @@ namespace MulSync
 
             // The choice depends on the result of the original comparison, not on the direction
             // the user picked later. So repeated clicks do not change which buttons are offered.
-            // OriginalDirection values without a case here, such as NoAction or Delete, leave the
-            // previous enabled states unchanged.
+            // OriginalDirection values without a case here, such as Delete, leave the previous
+            // enabled states unchanged.
             switch (SyncTargetItems[_syncTargetItemIndex].OriginalDirection)
             {
                 case SyncAction.ToSource:
@@ -631,10 +631,12 @@ namespace MulSync
                     // 終了
                     break;
                 case SyncAction.Confrict:
+                case SyncAction.NoAction:
 
                     // すべてのボタンを有効にする
                     leftOpenButton.Enabled = true;
-                    // In a conflict both sides exist, so every action is offered.
+                    // In a conflict both sides exist, so every action is offered; ChangeLeft and
+                    // ChangeRight pass over a side that is missing from a no-action item.
                     leftPropertyButton.Enabled = true;
                     rightOpenButton.Enabled = true;
                     rightPropertyButton.Enabled = true;

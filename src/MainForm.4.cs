@@ -261,7 +261,7 @@ namespace MulSync {
 		/// </summary>
 		private void OpenSettingMenuItem_Click(object sender, EventArgs e) {
 			// currNo may be -1. The else branch further down indexes _syncSettings with it only
-			// when settingModified is set.
+			// when it is not and settingModified is set.
 			int currNo = checkedListBoxSettings.SelectedIndex;
 			if (checkedListBoxSettings.SelectedIndex != -1) {
 				// A pending edit to the selected setting is offered for applying first. If
@@ -299,7 +299,7 @@ namespace MulSync {
 				}
 				this.SetCopyEnabled(false);
 			} else {
-				if (this.settingModified) {
+				if (this.settingModified && currNo != -1) {
 					// The dialog was cancelled after the user accepted a pending change. prevSel
 					// is reset and the list label is refreshed to the setting's new name.
 					this.prevSel = -1;

@@ -610,6 +610,7 @@ namespace MulSync {
                 InfoTo = fileInfoTo
             };
             dlg.ShowDialog(this);
+            dlg.Dispose();
         }
         
         private void propCompareToolStripMenuItem_Enter(object sender, EventArgs e) {

@@ -323,6 +323,8 @@ namespace MulSync
 
         protected override void WndProc(ref Message m)
         {
+            // BaseForm moves dpiOld on when it scales, so the DPI before the message is kept here.
+            float dpiBefore = dpiOld;
             base.WndProc(ref m);
 
             const int WM_DPICHANGED = 0x02E0;
@@ -333,11 +335,10 @@ namespace MulSync
                 dpiNew = ViewCommon.GetDpi(this);
                 // A zero dpiOld means OnLoadForm has not run yet, and the change is ignored until
                 // then.
-                if ((dpiOld != 0) && (dpiOld != dpiNew))
+                if ((dpiBefore != 0) && (dpiBefore != dpiNew))
                 {
-                    // The layout is recomputed for the new DPI before the icons are swapped, and
-                    // dpiOld is updated only after both steps, so a repeated message at the same
-                    // DPI does nothing.
+                    // The layout is recomputed for the new DPI before the icons are swapped. dpiOld
+                    // then holds the new DPI, so a repeated message at the same DPI does nothing.
                     MainForm_Resize(this, new EventArgs());
                     // The first DPI change only resizes and does not reload the icons;
                     // MainForm_Shown sets the icons itself for the DPI it reads.
@@ -479,14 +480,23 @@ namespace MulSync
             // missing the window stays where Windows put it.
             if (_setLeft && _setTop)
             {
+                // The -1 defaults are replaced by the current size before the clamping, so a
+                // missing size falls back to the designer size and the window stays on screen.
+                if (_winWidth == -1)
+                {
+                    _winWidth = this.Width;
+                }
+                if (_winHeight == -1)
+                {
+                    _winHeight = this.Height;
+                }
                 Rectangle screen = SystemInformation.VirtualScreen;
                 if (_winLeft < screen.Left)
                 {
                     _winLeft = screen.Left;
                 }
-                // When _winWidth is still -1 this test uses -1 as the width. Example: screen width
-                // 1920 at left 0, saved left 2000 and width 800 give 2800 > 1920, so left becomes
-                // 1120.
+                // Example: screen width 1920 at left 0, saved left 2000 and width 800 give 2800 >
+                // 1920, so left becomes 1120.
                 if (screen.Left + screen.Width < _winLeft + _winWidth)
                 {
                     _winLeft = screen.Left + screen.Width - _winWidth;
@@ -498,16 +508,6 @@ namespace MulSync
                 if (screen.Top + screen.Height < _winTop + _winHeight)
                 {
                     _winTop = screen.Top + screen.Height - _winHeight;
-                }
-                // The -1 defaults are replaced by the current size only after the clamping, so a
-                // missing size falls back to the designer size.
-                if (_winWidth == -1)
-                {
-                    _winWidth = this.Width;
-                }
-                if (_winHeight == -1)
-                {
-                    _winHeight = this.Height;
                 }
                 this.Left = _winLeft;
                 this.Top = _winTop;
@@ -530,9 +530,8 @@ namespace MulSync
         private void ButtonFromSelect_Click(object sender, EventArgs e)
         {
             //指定可能の場合
+            using (FolderBrowserDialog dlg_f = new FolderBrowserDialog())
             {
-                FolderBrowserDialog dlg_f = new FolderBrowserDialog();
-
                 //フォルダを指定する
                 dlg_f.ShowDialog();
 
@@ -551,9 +550,8 @@ namespace MulSync
         private void ButtonToSelect_Click(object sender, EventArgs e)
         {
             //指定可能の場合
+            using (FolderBrowserDialog dlg_f = new FolderBrowserDialog())
             {
-                FolderBrowserDialog dlg_f = new FolderBrowserDialog();
-
                 //フォルダを指定する
                 dlg_f.ShowDialog();
 

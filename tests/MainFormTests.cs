@@ -220,6 +220,14 @@ namespace MulSync.Tests
                 Click(form, "historyMenuItem1");
                 Assert.Equal(Resources.mesFailedOpenSettingsSet, gui.Messages.Last());
                 Assert.Empty(Pairs(form));
+
+                gui.On<DetailSetForm>(dialog => Private.Get<Button>(dialog, "buttonOK").PerformClick());
+                Click(form, "buttonDetail");
+                gui.Answers.Enqueue(DialogResult.No);
+                Click(form, "openSettingMenuItem");
+                Private.Set(form, "settingFileName", f.Src);
+                Click(form, "saveSettingMenuItem");
+                Assert.Equal(Resources.mesSyncFileWriteFailed + ":" + f.Src, gui.Messages.Last());
             }
         }
 
@@ -567,6 +575,8 @@ namespace MulSync.Tests
 
                 form = Gui.Start();
                 Assert.Equal(new System.Drawing.Rectangle(30, 40, 900, 650), form.Bounds);
+                TableLayoutPanel table = Ctl<TableLayoutPanel>(form, "mainTable");
+                Assert.Equal(form.ClientSize.Width, (int)(table.ColumnStyles[0].Width + table.ColumnStyles[1].Width));
                 Assert.Equal(150, Ctl<ColumnHeader>(form, "columnHeader1").Width);
                 Assert.True(form.Stop1stFailed);
                 Assert.True(form.UseRecycleBin);

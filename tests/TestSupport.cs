@@ -217,6 +217,12 @@ namespace MulSync.Tests
                     Messages.Add(Private.Get<string>(form, "msgbox_text"));
                     form.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 }
+                else if (form.GetType().Name == "DialogForm")
+                {
+                    // a file dialog is cancelled
+                    seen.Add(form);
+                    form.DialogResult = DialogResult.Cancel;
+                }
                 else if (handlers.TryGetValue(form.GetType(), out handle))
                 {
                     seen.Add(form);

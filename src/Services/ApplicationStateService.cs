@@ -288,7 +288,7 @@ namespace MulSync.Services
                 }
 
                 // Slots 1 to 4 are filled from "configfile2" to "configfile5". Element j goes to
-                // index j - 1, so configfile3 lands at index 2 with access key "&2".
+                // index j - 1, so configfile3 lands at index 2 with access key "&3".
                 for (int j = 2; j < 6; j++)
                 {
                     syncSettingFileHistories.Add(new SyncSettingFileHistory());
@@ -303,7 +303,7 @@ namespace MulSync.Services
                         if (!string.IsNullOrEmpty(str))
                         {
                             syncSettingFileHistories[j - 1].Filename = str;
-                            syncSettingFileHistories[j - 1].Displayname = string.Format("&{0} {1}", j - 1, str);   // &---項目の前に数字をつけるとアクティベート_ショートカットキー追加
+                            syncSettingFileHistories[j - 1].Displayname = string.Format("&{0} {1}", j, str);   // &---項目の前に数字をつけるとアクティベート_ショートカットキー追加
                             syncSettingFileHistories[j - 1].IsEnabled = true;
                         }
                         else

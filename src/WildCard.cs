@@ -64,10 +64,11 @@ internal static class WildCard
 
             if (pattern[ip] == '*')
             {
-                // A trailing '*' accepts whatever input remains.
+                // A trailing '*' accepts whatever input remains, once every '?' before it has had
+                // a character.
                 if (ip == patternLength - 1)
                 {
-                    return true;
+                    return currentMatchCount <= inputLength;
                 }
 
                 ip++;

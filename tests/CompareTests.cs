@@ -60,6 +60,7 @@ namespace MulSync.Tests
                 SyncSetting pair = f.Pair();
                 pair.FileFilter.Add(new FilterSet { FilterPattern = "SKIP.txt", FilterType = (int)FilterType.PlaneText });
                 pair.FileFilter.Add(new FilterSet { FilterPattern = "*.TMP", FilterType = (int)FilterType.Wildcard });
+                pair.FileFilter.Add(new FilterSet { FilterPattern = "?????????*", FilterType = (int)FilterType.Wildcard });
                 pair.FileFilter.Add(new FilterSet { FilterPattern = @"^RE\d+\.log$", FilterType = (int)FilterType.Regex });
                 pair.DirFilter.Add(new FilterSet { FilterPattern = "cache", FilterType = (int)FilterType.PlaneText });
                 pair.DirFilter.Add(new FilterSet { FilterPattern = Folders.Sep + "build", FilterType = (int)FilterType.PlaneText });

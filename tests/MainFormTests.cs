@@ -223,7 +223,6 @@ namespace MulSync.Tests
 
                 gui.On<DetailSetForm>(dialog => Private.Get<Button>(dialog, "buttonOK").PerformClick());
                 Click(form, "buttonDetail");
-                gui.Answers.Enqueue(DialogResult.No);
                 Click(form, "openSettingMenuItem");
                 Private.Set(form, "settingFileName", f.Src);
                 Click(form, "saveSettingMenuItem");

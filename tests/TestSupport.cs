@@ -151,7 +151,8 @@ namespace MulSync.Tests
     /// <summary>
     /// Opens the main window as AppMain does and answers the dialogs the program opens
     /// modally: message boxes get the next queued answer (OK when none is queued) and their
-    /// texts are kept; the program's own forms go to the handler given for their type.
+    /// texts are kept; file dialogs are cancelled; the program's own forms go to the handler
+    /// given for their type.
     /// </summary>
     internal sealed class Gui : IDisposable
     {
@@ -219,7 +220,6 @@ namespace MulSync.Tests
                 }
                 else if (form.GetType().Name == "DialogForm")
                 {
-                    // a file dialog is cancelled
                     seen.Add(form);
                     form.DialogResult = DialogResult.Cancel;
                 }

@@ -32,16 +32,16 @@ namespace MulSync
         SyncSetting activeSetting;
         const int ERROR_MORE_DATA = 234;
 
-        bool listResult1 = false;
-        bool listResult2 = false;
+        bool fromListResult = false;
+        bool toListResult = false;
 
         public bool CheckResult { get; set; }
         public bool Aborted { get; set; }
         public int Progress { get; set; }
         public BackgroundWorker Worker { get; set; }
 
-        string fromDirectory1;
-        string fromDirectory2;
+        string fromDirectory;
+        string toDirectory;
 
         bool _isWin7AndLater = false;
         FilterSet[] _currentDirFilter;
@@ -304,33 +304,33 @@ namespace MulSync
         /// </summary>
         public void GetFromFiles()
         {
-            if (String.IsNullOrEmpty(fromDirectory1))
+            if (String.IsNullOrEmpty(fromDirectory))
             {
-                listResult1 = false;
+                fromListResult = false;
                 ErrorMessage = Properties.Resources.mesEmptySourceFolder;
                 return;
             }
 
-            // The trailing separator is stripped so that fromLength1 ends just before the
+            // The trailing separator is stripped so that fromLength ends just before the
             // separator. Relative keys then start with "\". Example: "D:\work\" becomes "D:\work"
             // with length 7.
-            int fromLength1 = fromDirectory1.Length;
-            if (fromDirectory1[fromLength1 - 1] == System.IO.Path.DirectorySeparatorChar)
+            int fromLength = fromDirectory.Length;
+            if (fromDirectory[fromLength - 1] == System.IO.Path.DirectorySeparatorChar)
             {
-                fromLength1--;
-                fromDirectory1 = fromDirectory1.Substring(0, fromLength1);
+                fromLength--;
+                fromDirectory = fromDirectory.Substring(0, fromLength);
             }
-            var sbFrom = new StringBuilder(fromDirectory1, 1024);
+            var sbFrom = new StringBuilder(fromDirectory, 1024);
             // A missing folder returns false without setting ErrorMessage. GetTarget then reports
             // only its generic prefix text.
-            if (!System.IO.Directory.Exists(fromDirectory1))
+            if (!System.IO.Directory.Exists(fromDirectory))
             {
-                listResult1 = false;
+                fromListResult = false;
                 return;
             }
 
-            listResult1 = GetFiles(fromInfo, sbFrom, fromLength1);
-            Trace.TraceInformation("listResult1={0}", listResult1);
+            fromListResult = GetFiles(fromInfo, sbFrom, fromLength);
+            Trace.TraceInformation("fromListResult={0}", fromListResult);
         }
 
         /// <summary>
@@ -338,28 +338,28 @@ namespace MulSync
         /// </summary>
         public void GetToFiles()
         {
-            if (String.IsNullOrEmpty(fromDirectory2))
+            if (String.IsNullOrEmpty(toDirectory))
             {
-                listResult2 = false;
+                toListResult = false;
                 ErrorMessage = Properties.Resources.mesEmptyTargetFolder;
                 return;
             }
 
-            int fromLength2 = fromDirectory2.Length;
-            if (fromDirectory2[fromLength2 - 1] == System.IO.Path.DirectorySeparatorChar)
+            int toLength = toDirectory.Length;
+            if (toDirectory[toLength - 1] == System.IO.Path.DirectorySeparatorChar)
             {
-                fromLength2--;
-                fromDirectory2 = fromDirectory2.Substring(0, fromLength2);
+                toLength--;
+                toDirectory = toDirectory.Substring(0, toLength);
             }
-            var sbTo = new StringBuilder(fromDirectory2, 1024);
-            if (!System.IO.Directory.Exists(fromDirectory2))
+            var sbTo = new StringBuilder(toDirectory, 1024);
+            if (!System.IO.Directory.Exists(toDirectory))
             {
-                listResult2 = false;
+                toListResult = false;
                 return;
             }
 
-            listResult2 = GetFiles(toInfo, sbTo, fromLength2);
-            Trace.TraceInformation("listResult2={0}", listResult2);
+            toListResult = GetFiles(toInfo, sbTo, toLength);
+            Trace.TraceInformation("toListResult={0}", toListResult);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace MulSync
             CheckResult = false;
             Aborted = false;
 
-            int toTargCount = this.Settings.Count;
+            int settingCount = this.Settings.Count;
 
             _findexInfoLevels = 0;
             // Windows 7 is version 6.1, so this means anything after 6.0. Both branches enable the
@@ -403,9 +403,9 @@ namespace MulSync
                 _findexInfoLevels = 1;	// FindExInfoBasic
                 _isWin7AndLater = true;
             }
-            Trace.TraceInformation("target count={0}", toTargCount);
+            Trace.TraceInformation("target count={0}", settingCount);
 
-            for (int i = 0; i < toTargCount; i++)
+            for (int i = 0; i < settingCount; i++)
             {
                 if (!this.Settings[i].Execute)
                 {
@@ -431,20 +431,17 @@ namespace MulSync
                 fromInfo = new SortedDictionary<string, FileItem>(StringComparer.OrdinalIgnoreCase);
                 toInfo = new SortedDictionary<string, FileItem>(StringComparer.OrdinalIgnoreCase);
 
-                fromDirectory1 = Util.GetRealPath(this.Settings[i].SyncFrom);
+                fromDirectory = Util.GetRealPath(this.Settings[i].SyncFrom);
                 // The resolved paths are stored back on the setting because CompareFromTo and
                 // CompareToFrom read RealSyncFrom and RealSyncTo rather than SyncFrom and SyncTo.
-                this.Settings[i].RealSyncFrom = fromDirectory1;
-                fromDirectory2 = Util.GetRealPath(this.Settings[i].SyncTo);
-                this.Settings[i].RealSyncTo = fromDirectory2;
-                Trace.TraceInformation("fromDirectory1={0}", fromDirectory1);
-                Trace.TraceInformation("fromDirectory2={0}", fromDirectory2);
+                this.Settings[i].RealSyncFrom = fromDirectory;
+                toDirectory = Util.GetRealPath(this.Settings[i].SyncTo);
+                this.Settings[i].RealSyncTo = toDirectory;
+                Trace.TraceInformation("fromDirectory={0}", fromDirectory);
+                Trace.TraceInformation("toDirectory={0}", toDirectory);
 
-                var FromThread = new System.Threading.ThreadStart(GetFromFiles);
-                var ToThread = new System.Threading.ThreadStart(GetToFiles);
-
-                var tFrom = new Thread(FromThread);
-                var tTo = new Thread(ToThread);
+                var tFrom = new Thread(GetFromFiles);
+                var tTo = new Thread(GetToFiles);
 
                 // The two trees are listed in parallel. Each thread writes only its own dictionary
                 // and result flag, but both may write ErrorMessage.
@@ -504,13 +501,13 @@ namespace MulSync
                     return;
                 }
 
-                if (listResult1 == false)
+                if (fromListResult == false)
                 {
                     // The prefix is put before any detail the listing left in ErrorMessage.
                     ErrorMessage = Properties.Resources.mesSourceInfoFailed + ErrorMessage;
                     return;
                 }
-                if (listResult2 == false)
+                if (toListResult == false)
                 {
                     ErrorMessage = Properties.Resources.mesTargetInfoFailed + ErrorMessage;
                     return;
@@ -542,7 +539,7 @@ namespace MulSync
                 // i is the index of the job just finished, so this reports the share of jobs done
                 // before it. Example: with 4 jobs, after the second (i = 1) it reports 25. The
                 // final 100 is sent after the loop.
-                Progress = ((i) * 100) / toTargCount;
+                Progress = ((i) * 100) / settingCount;
                 Worker.ReportProgress(Progress);
             }
             CheckResult = true;
@@ -563,22 +560,22 @@ namespace MulSync
 
             foreach (KeyValuePair<string, FileItem> pair in fromInfo)
             {
-                string name2 = pair.Value.fullName;
+                string fullName = pair.Value.fullName;
                 string part;
 
                 part = pair.Value.partName;
-                if (name2.Length < parentDir.Length)
+                if (fullName.Length < parentDir.Length)
                 {
                     continue;
                 }
                 // Only the folder itself and the entries inside it, its path followed by the
                 // separator, match.
-                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
-                    (name2.Length == parentDir.Length || name2[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
+                if (fullName.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
+                    (fullName.Length == parentDir.Length || fullName[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
                 {
                     // The folder itself is already in targets as the conflict item and is not
                     // added again.
-                    if (name2.Length == parentDir.Length)
+                    if (fullName.Length == parentDir.Length)
                     {
                         continue;
                     }
@@ -597,8 +594,8 @@ namespace MulSync
                             nowTarget.OriginalDirection = SyncAction.ToDestination;
                         }
                         pair.Value.isChecked = true;
-                        nowTarget.FileFrom = name2;
-                        nowTarget.PathFrom = name2;
+                        nowTarget.FileFrom = fullName;
+                        nowTarget.PathFrom = fullName;
                         nowTarget.InfoFrom = pair.Value;
                         // Only the root of the destination is known here, so the destination path
                         // is made from toDir and the relative key.
@@ -627,19 +624,19 @@ namespace MulSync
             bool attribute = true;
             foreach (KeyValuePair<string, FileItem> pair in toInfo)
             {
-                string name2 = pair.Value.fullName;
+                string fullName = pair.Value.fullName;
                 string part;
 
-                if (name2.Length < parentDir.Length)
+                if (fullName.Length < parentDir.Length)
                 {
                     continue;
                 }
                 // Only the folder itself and the entries inside it, its path followed by the
                 // separator, match.
-                if (name2.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
-                    (name2.Length == parentDir.Length || name2[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
+                if (fullName.Substring(0, parentDir.Length).Equals(parentDir, StringComparison.OrdinalIgnoreCase) &&
+                    (fullName.Length == parentDir.Length || fullName[parentDir.Length] == System.IO.Path.DirectorySeparatorChar))
                 {
-                    if (name2.Length == parentDir.Length)
+                    if (fullName.Length == parentDir.Length)
                     {
                         continue;
                     }
@@ -659,8 +656,8 @@ namespace MulSync
                             nowTarget.OriginalDirection = SyncAction.ToSource;
                         }
                         pair.Value.isChecked = true;
-                        nowTarget.FileTo = name2;
-                        nowTarget.PathTo = name2;
+                        nowTarget.FileTo = fullName;
+                        nowTarget.PathTo = fullName;
                         nowTarget.InfoTo = pair.Value;
                         nowTarget.PathFrom = fromDir;
                         nowTarget.PathFrom += part;
@@ -883,9 +880,7 @@ namespace MulSync
                         }
 
                         nowTarget = new SyncTargetItem();
-                        string realToDir;
-                        realToDir = nowToInfo.fullName;
-                        nowTarget.FileTo = realToDir;
+                        nowTarget.FileTo = nowToInfo.fullName;
                         nowTarget.AttributeTo = nowToInfo.isFile;
                         nowTarget.InfoTo = nowToInfo;
                         nowTarget.Direction = operation;
@@ -918,10 +913,8 @@ namespace MulSync
                             operation = SyncAction.ToDestination;
                         }
                     }
-                    string realFromDir;
-                    realFromDir = pair.Value.fullName;
-                    nowTarget.FileFrom = realFromDir;
-                    nowTarget.PathFrom = realFromDir;
+                    nowTarget.FileFrom = pair.Value.fullName;
+                    nowTarget.PathFrom = pair.Value.fullName;
                     nowTarget.InfoFrom = pair.Value;
                     // PathTo is the destination root buffer plus the relative key. The buffer is
                     // reset to bufBase after each use so it can be reused for the next entry.
@@ -998,9 +991,9 @@ namespace MulSync
                 toDir = toDir.Substring(0, toDirLength);
             }
 
-            var sbTo = new StringBuilder(fromDir, 1024);
-            sbTo.Append(System.IO.Path.DirectorySeparatorChar);
-            int bufBase = sbTo.Length;
+            var sbFrom = new StringBuilder(fromDir, 1024);
+            sbFrom.Append(System.IO.Path.DirectorySeparatorChar);
+            int bufBase = sbFrom.Length;
 
 
             foreach (KeyValuePair<string, FileItem> pair in toInfo)
@@ -1103,14 +1096,12 @@ namespace MulSync
                     this.ToSrcItems++;
                 }
                 pair.Value.isChecked = true;
-                string realToDir;
-                realToDir = pair.Value.fullName;
-                nowTarget.FileTo = realToDir;
-                nowTarget.PathTo = realToDir;
+                nowTarget.FileTo = pair.Value.fullName;
+                nowTarget.PathTo = pair.Value.fullName;
                 nowTarget.InfoTo = pair.Value;
-                sbTo.Append(pathName);
-                nowTarget.PathFrom = sbTo.ToString();
-                sbTo.Length = bufBase;
+                sbFrom.Append(pathName);
+                nowTarget.PathFrom = sbFrom.ToString();
+                sbFrom.Length = bufBase;
                 nowTarget.AttributeTo = pair.Value.isFile;
                 nowTarget.ParentDirection = SyncAction.NotSet;
                 nowTarget.FromIsFile = fromAttribute;

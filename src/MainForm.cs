@@ -327,10 +327,9 @@ namespace MulSync
             float dpiBefore = dpiOld;
             base.WndProc(ref m);
 
-            const int WM_DPICHANGED = 0x02E0;
             // base.WndProc runs first, so the framework's own handling of the message is done
             // before the DPI is read again here.
-            if (m.Msg == WM_DPICHANGED)
+            if (m.Msg == Win32.WM_DPICHANGED)
             {
                 dpiNew = ViewCommon.GetDpi(this);
                 // A zero dpiOld means OnLoadForm has not run yet, and the change is ignored until

@@ -16,15 +16,15 @@ namespace MulSync.Views
         {
             uint ver = Win32.GetVersion();
 
-            // The low byte is tested against 6 and the next byte against 3. Only when the low byte
-            // is above 6, or is 6 with the next byte at 3 or more, is the per-monitor API used.
-            int minor = (int)ver & 0xFF;
-            int major = (int)(ver >> 8) & 0xFF;
-            if (minor < 6)
+            // GetVersion packs the major version in the low byte and the minor in the next byte.
+            // Only from 6.3 on is the per-monitor API used.
+            int major = (int)ver & 0xFF;
+            int minor = (int)(ver >> 8) & 0xFF;
+            if (major < 6)
             {
                 return GetDpiClassic(form);
             }
-            else if (minor == 6 && major < 3)   // for Vista and windows 7 and 8_0
+            else if (major == 6 && minor < 3)   // for Vista and windows 7 and 8_0
             {
                 return GetDpiClassic(form);
             }
@@ -38,7 +38,7 @@ namespace MulSync.Views
                 Platform.Win8_1.GetInstance().GetDpiForMonitorX(intPtr, (int)MonitorDpiType.MDT_EFFECTIVE_DPI, out dpiX, out dpiY);
 
                 // Only the vertical value is returned; the horizontal one is discarded.
-                return (float)dpiY;
+                return dpiY;
             }
         }
 

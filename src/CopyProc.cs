@@ -388,31 +388,31 @@ namespace MulSync
 		/// </history>
 		private void SetDirectoryAttribute(DirectoryInfo info, uint attribute)
 		{
-			// Only the listed bits are carried over and all others are dropped. For example, 35 (1
-			// | 2 | 32) gives Directory | ReadOnly | Hidden | Archive.
+			// Only the listed bits are carried over and all others are dropped. For example,
+			// ReadOnly | Hidden | Archive gives Directory | ReadOnly | Hidden | Archive.
 			FileAttributes attributes = FileAttributes.Directory;
 
-			if ((attribute & 1) == 1)
+			if ((attribute & (uint)FileAttributes.ReadOnly) != 0)
 			{
 				attributes |= FileAttributes.ReadOnly;
 			}
-			if ((attribute & 2) == 2)
+			if ((attribute & (uint)FileAttributes.Hidden) != 0)
 			{
 				attributes |= FileAttributes.Hidden;
 			}
-			if ((attribute & 4) == 4)
+			if ((attribute & (uint)FileAttributes.System) != 0)
 			{
 				attributes |= FileAttributes.System;
 			}
-			if ((attribute & 32) == 32)
+			if ((attribute & (uint)FileAttributes.Archive) != 0)
 			{
 				attributes |= FileAttributes.Archive;
 			}
-			if ((attribute & 16384) == 16384)
+			if ((attribute & (uint)FileAttributes.Encrypted) != 0)
 			{
 				attributes |= FileAttributes.Encrypted;
 			}
-			if ((attribute & 2048) == 2048)
+			if ((attribute & (uint)FileAttributes.Compressed) != 0)
 			{
 				attributes |= FileAttributes.Compressed;
 			}

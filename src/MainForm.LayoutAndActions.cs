@@ -1022,7 +1022,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToSource);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesToFrom;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesToFrom;
                             SetToFromColor(_item);
                             break;
 
@@ -1043,7 +1043,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToSource);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesToFrom;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesToFrom;
                             SetToFromColor(_item);
                             break;
 
@@ -1061,7 +1061,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.CreateSource);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesToFrom;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesToFrom;
                             SetToFromColor(_item);
                             break;
 
@@ -1092,7 +1092,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToSource);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesToFrom;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesToFrom;
                             SetToFromColor(_item);
                             break;
 
@@ -1113,7 +1113,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToSource);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesToFrom;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesToFrom;
                             SetToFromColor(_item);
                             break;
 
@@ -1191,7 +1191,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToDestination);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesFromTo;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesFromTo;
 
                             SetFromToColor(_item);
                             break;
@@ -1214,7 +1214,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToDestination);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesFromTo;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesFromTo;
                             SetFromToColor(_item);
                             break;
 
@@ -1231,7 +1231,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.CreateDestination);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesFromTo;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesFromTo;
                             SetFromToColor(_item);
                             break;
 
@@ -1259,7 +1259,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToDestination);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesFromTo;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesFromTo;
                             SetFromToColor(_item);
                             break;
 
@@ -1281,7 +1281,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.ToDestination);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesFromTo;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesFromTo;
                             SetFromToColor(_item);
                             break;
                     }
@@ -1350,7 +1350,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.NoAction);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesKeep;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesKeep;
                             SetKeepColor(_item);
                             break;
 
@@ -1363,7 +1363,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.NoAction);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesKeep;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesKeep;
                             SetKeepColor(_item);
                             break;
 
@@ -1380,7 +1380,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.NoAction);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesKeep;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesKeep;
                             SetKeepColor(_item);
                             break;
 
@@ -1397,7 +1397,7 @@ namespace MulSync
                             ChangeCount(_previous, SyncAction.NoAction);
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesKeep;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesKeep;
                             SetKeepColor(_item);
                             break;
 
@@ -1426,7 +1426,7 @@ namespace MulSync
                             }
 
                             // 一覧の状態を更新する
-                            _item.SubItems[1].Text = MulSync.Properties.Resources.mesKeep;
+                            _item.SubItems[ActionColumn].Text = MulSync.Properties.Resources.mesKeep;
                             SetKeepColor(_item);
                             break;
 

@@ -44,13 +44,13 @@ namespace MulSync {
 					case SyncAction.ToSource:
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
-						item.SubItems[1].Text = Properties.Resources.mesDelete;
+						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
 						SetDeleteColor(item);
 						break;
 					case SyncAction.ToDestination:
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
-						item.SubItems[1].Text = Properties.Resources.mesDelete;
+						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
 						SetDeleteColor(item);
 						break;
 					// The entry exists only on the destination side. Its children are found by the
@@ -59,7 +59,7 @@ namespace MulSync {
 						SetToSubItemAction(syncItem.FileTo, ni, SyncAction.Delete);
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
-						item.SubItems[1].Text = Properties.Resources.mesDelete;
+						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
 						SetDeleteColor(item);
 						break;
 					// The entry exists only on the source side, so its children are found by the
@@ -68,7 +68,7 @@ namespace MulSync {
 						SetFromSubItemAction(syncItem.FileFrom, ni, SyncAction.Delete);
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
-						item.SubItems[1].Text = Properties.Resources.mesDelete;
+						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
 						SetDeleteColor(item);
 						break;
 					// For a conflict, a side that is a folder has its children tied to this
@@ -81,7 +81,7 @@ namespace MulSync {
 						// count. It must be given the value saved before Direction was
 						// overwritten.
 						ChangeCount(original, SyncAction.Delete);
-						item.SubItems[1].Text = Properties.Resources.mesDelete;
+						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
 						SetDeleteColor(item);
 						break;
 				}
@@ -134,14 +134,14 @@ namespace MulSync {
 					case SyncAction.ToDestination:
 						item.ParentDirection = SyncAction.NotSet;
 						item.Direction = item.OriginalDirection;
-						li.SubItems[1].Text = Properties.Resources.mesFromTo;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesFromTo;
 						SetFromToColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.CreateDestination:
 						item.ParentDirection = SyncAction.NotSet;
 						item.Direction = item.OriginalDirection;
-						li.SubItems[1].Text = Properties.Resources.mesFromTo;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesFromTo;
 						SetFromToColor(li);
 						ChangeCount(original, direction);
 						break;
@@ -151,14 +151,14 @@ namespace MulSync {
 					case SyncAction.Confrict:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.NoAction:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, direction);
 						break;
@@ -167,7 +167,7 @@ namespace MulSync {
 					case SyncAction.Delete:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, SyncAction.NoAction);
 						break;
@@ -202,35 +202,35 @@ namespace MulSync {
 					case SyncAction.ToSource:
 						item.ParentDirection = SyncAction.NotSet;
 						item.Direction = item.OriginalDirection;
-						li.SubItems[1].Text = Properties.Resources.mesToFrom;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesToFrom;
 						SetToFromColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.CreateSource:
 						item.ParentDirection = SyncAction.NotSet;
 						item.Direction = item.OriginalDirection;
-						li.SubItems[1].Text = Properties.Resources.mesToFrom;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesToFrom;
 						SetToFromColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.Confrict:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.NoAction:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, direction);
 						break;
 					case SyncAction.Delete:
 						item.ParentDirection = direction;
 						item.Direction = SyncAction.NoAction;
-						li.SubItems[1].Text = Properties.Resources.mesKeep;
+						li.SubItems[ActionColumn].Text = Properties.Resources.mesKeep;
 						SetKeepColor(li);
 						ChangeCount(original, SyncAction.NoAction);
 						break;
@@ -361,7 +361,7 @@ namespace MulSync {
 			this.checkedListBoxSettings.Items.Clear();
 			this.targetsCount = 0;
 			// itemsCount has five slots, one per counted action.
-			for (int i = 0; i < 5; i++) this.itemsCount[i] = 0;
+			for (int i = 0; i < Consts.ACTION_STATUSES; i++) this.itemsCount[i] = 0;
 			this.SetStatusCount();
 			this.textBoxFrom.Text = "";
 			this.textBoxTo.Text = "";

@@ -688,7 +688,7 @@ namespace MulSync
 			targetsCount = 0;
 			// Five item counters are reset together with the target count, so the status bar shows
 			// no stale comparison totals.
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < Consts.ACTION_STATUSES; i++) {
 				itemsCount[i] = 0;
 			}
 			SetStatusCount();
@@ -830,7 +830,7 @@ namespace MulSync
 		void AddHistory(string filename) {
 			// Find existing history
 			int positionNew = -1;
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < SettingFileHistories; i++) {
 				// History have not been recorded there
 				if (String.IsNullOrEmpty(syncSettingFileHistories[i].Filename)) {
 					positionNew = i;
@@ -1022,7 +1022,7 @@ namespace MulSync
 			SetCopyEnabled(false);
 
 			// Clear the counters
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < Consts.ACTION_STATUSES; i++) {
 				itemsCount[i] = 0;
 			}
 			targetsCount = 0;

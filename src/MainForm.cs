@@ -305,8 +305,8 @@ namespace MulSync
             }
 
             targetsCount = 0;
-            itemsCount = new int[SettingFileHistories];
-            for (int i = 0; i < SettingFileHistories; i++)
+            itemsCount = new int[Consts.ACTION_STATUSES];
+            for (int i = 0; i < Consts.ACTION_STATUSES; i++)
             {
                 itemsCount[i] = 0;
             }
@@ -740,7 +740,7 @@ namespace MulSync
             if (targets.Aborted || e.Cancelled)
             {
                 //処理が中止された場合
-                for (int i = 0; i < SettingFileHistories; i++)
+                for (int i = 0; i < Consts.ACTION_STATUSES; i++)
                 {
                     itemsCount[i] = 0;
                 }
@@ -770,7 +770,7 @@ namespace MulSync
                 }
                 MessageBox.Show(Resources.mesChackItemFailed + "\n\n" + targets.ErrorMessage, Resources.mesError,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                for (int i = 0; i < SettingFileHistories; i++)
+                for (int i = 0; i < Consts.ACTION_STATUSES; i++)
                 {
                     itemsCount[i] = 0;
                 }
@@ -798,8 +798,8 @@ namespace MulSync
             toolStripStatusLabel1.Text = Resources.mesTargetSetting;
 
             // itemsCount is indexed in the same order that SetStatusCount prints: to-source,
-            // to-destination, delete, conflict, keep. Its length comes from SettingFileHistories,
-            // which is 5 and equals the number of these counts.
+            // to-destination, delete, conflict, keep, one slot for each of the
+            // Consts.ACTION_STATUSES counts.
             targetsCount = targets.targets.Count;
             itemsCount[0] = targets.ToSrcItems;
             itemsCount[1] = targets.ToDestItems;

@@ -199,7 +199,7 @@ namespace MulSync.Models
             FilterSet filter = new FilterSet();
             filter.FilterPattern = element.InnerText;
             // When the attribute is missing or not a number, the filter stays at 0.
-            filter.FilterType = 0; // include
+            filter.FilterType = (int)FilterType.PlaneText;
 
             for (int i = 0; i < element.Attributes.Count; ++i)
             {

@@ -115,8 +115,7 @@ namespace MulSync
 			this.dpiOld = this.CurrentAutoScaleDimensions.Height;
 			this.dpiNew = this.dpiOld;
 			// CLR Version
-			string clrVersion = RuntimeEnvironment.GetSystemVersion();
-			labelCLRVersion.Text = clrVersion;
+			labelCLRVersion.Text = RuntimeEnvironment.GetSystemVersion();
 
 			Util.Centering(this.Owner, this);
 

@@ -602,12 +602,9 @@ namespace MulSync {
             // are.
             itemIndex = (int)syncList.SelectedItems[0].Tag;
 
-            FileItem fileInfoFrom = SyncTargetItems[itemIndex].InfoFrom;
-            FileItem fileInfoTo = SyncTargetItems[itemIndex].InfoTo;
-
             PropCompareForm dlg = new PropCompareForm {
-                InfoFrom = fileInfoFrom,
-                InfoTo = fileInfoTo
+                InfoFrom = SyncTargetItems[itemIndex].InfoFrom,
+                InfoTo = SyncTargetItems[itemIndex].InfoTo
             };
             dlg.ShowDialog(this);
             dlg.Dispose();

@@ -62,13 +62,13 @@ namespace MulSync
             // Each design size is given at 96 DPI and scaled by dpiNew / 96, then truncated to
             // int. For example, at 144 DPI the offset of 16 becomes 16 * 1.5 = 24, and at 120 DPI
             // it becomes 20.
-            _offset = (int)((float)_offset * (dpiNew / 96.0f));
+            _offset = (int)(_offset * (dpiNew / 96.0f));
 
             // 設定一覧のパネルの余白
             int _side_bar = 2;
             // The side bar is the gap around the settings list panel. It is also subtracted twice
             // from the right-hand widths below.
-            _side_bar = (int)((float)_side_bar * (dpiNew / 96.0f));
+            _side_bar = (int)(_side_bar * (dpiNew / 96.0f));
 
             // 左側の列の幅と上側の行の高さ
             mainTable.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, (int)(220.0f * (dpiNew / 96.0f)));
@@ -259,7 +259,7 @@ namespace MulSync
             if (_backward_width < _y)
             {
                 // 残りの幅が最小幅より大きいときは残りの幅にする
-                tableLayoutPanelDetail.ColumnStyles[0].Width = (float)_y;
+                tableLayoutPanelDetail.ColumnStyles[0].Width = _y;
             }
             else
             {

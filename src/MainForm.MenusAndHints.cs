@@ -407,8 +407,7 @@ namespace MulSync {
 		}
 
 		private DialogResult QuerySave() {
-			DialogResult dr = MessageBox.Show(this, Properties.Resources.mesQuerySave, "MulSync", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-			return dr;
+			return MessageBox.Show(this, Properties.Resources.mesQuerySave, "MulSync", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 		}
 		/// <summary>
 		/// ヘルプボタンがクリックされた

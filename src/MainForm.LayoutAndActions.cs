@@ -248,15 +248,15 @@ namespace MulSync
             tableLayoutPanelDetail.Height = (int)(32.0f * (dpiNew / 96.0f));
 
             // ボタンの列の幅を設定し、残りをチェックボックスの列の幅とする
-            int _backward_width = 249;
+            int _minimum_width = 249;
             // The button column is 78 px scaled. The checkbox column takes the remaining width but
-            // is never narrower than _backward_width. That minimum is 249 and is not DPI-scaled.
+            // is never narrower than _minimum_width. That minimum is 249 and is not DPI-scaled.
             tableLayoutPanelDetail.ColumnStyles[1].Width = (int)(78.0f * (dpiNew / 96.0f));
             _y = tableLayoutPanelDetail.Width - (int)tableLayoutPanelDetail.ColumnStyles[1].Width;
 
             // This uses a strict comparison, so when the remainder equals 249 the else branch
             // assigns the same value.
-            if (_backward_width < _y)
+            if (_minimum_width < _y)
             {
                 // 残りの幅が最小幅より大きいときは残りの幅にする
                 tableLayoutPanelDetail.ColumnStyles[0].Width = _y;
@@ -264,7 +264,7 @@ namespace MulSync
             else
             {
                 // それ以外は最小幅にする
-                tableLayoutPanelDetail.ColumnStyles[0].Width = _backward_width;
+                tableLayoutPanelDetail.ColumnStyles[0].Width = _minimum_width;
             }
 
             _x = tableLayoutPanelDetail.Width;
@@ -963,7 +963,7 @@ namespace MulSync
         private void ChangeLeft()
         {
             // アイテムを取得
-            int _syncTargetItemIndex = -1;
+            int _listIndex = -1;
 
             // 選択要素
             if (syncList.SelectedIndices.Count < 1)
@@ -986,10 +986,10 @@ namespace MulSync
             for (int _i = 0; _i < _selectedCount; _i++)
             {
                 // アイテムを取得
-                _syncTargetItemIndex = _selectedindex[_i];
+                _listIndex = _selectedindex[_i];
 
                 // ListView
-                ListViewItem _item = syncList.Items[_syncTargetItemIndex];
+                ListViewItem _item = syncList.Items[_listIndex];
 
                 // 比較対象要素
                 int _targetindex = (int)_item.Tag;
@@ -1135,7 +1135,7 @@ namespace MulSync
         private void ChangeRight()
         {
             // アイテムを取得
-            int _syncTargetItemIndex = -1;
+            int _listIndex = -1;
 
             // 選択要素
             if (syncList.SelectedIndices.Count < 1)
@@ -1155,10 +1155,10 @@ namespace MulSync
             for (int _i = 0; _i < _selectedindex.Length; _i++)
             {
                 // アイテムを取得
-                _syncTargetItemIndex = _selectedindex[_i];
+                _listIndex = _selectedindex[_i];
 
                 // ListView
-                ListViewItem _item = syncList.Items[_syncTargetItemIndex];
+                ListViewItem _item = syncList.Items[_listIndex];
 
                 // 比較対象要素
                 int _targetindex = (int)_item.Tag;
@@ -1301,7 +1301,7 @@ namespace MulSync
         private void ChangeKeep()
         {
             // アイテムを取得
-            int _syncTargetItemIndex = -1;
+            int _listIndex = -1;
 
             // 選択要素
             if (syncList.SelectedIndices.Count < 1)
@@ -1323,10 +1323,10 @@ namespace MulSync
             for (int _i = 0; _i < _selectedindex.Length; _i++)
             {
                 // アイテムを取得
-                _syncTargetItemIndex = _selectedindex[_i];
+                _listIndex = _selectedindex[_i];
 
                 // ListView
-                ListViewItem _item = syncList.Items[_syncTargetItemIndex];
+                ListViewItem _item = syncList.Items[_listIndex];
 
                 // 比較対象要素
                 int _targetindex = (int)_item.Tag;

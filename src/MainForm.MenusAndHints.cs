@@ -20,7 +20,7 @@ namespace MulSync {
 			// Marks every selected row for deletion. A row whose ParentDirection is set follows a
 			// parent folder's choice and is skipped, so only rows the user can choose for are
 			// changed.
-			int i0 = -1;
+			int viewPos = -1;
 			if (this.syncList.SelectedIndices.Count < 1) return;
 			this.syncList.BeginUpdate();
 			int count = this.syncList.SelectedIndices.Count;
@@ -29,12 +29,12 @@ namespace MulSync {
 			int[] indices = new int[count];
 			this.syncList.SelectedIndices.CopyTo(indices, 0);
 			for (int i = 0; i < count; i++) {
-				i0 = indices[i];
-				ListViewItem item = this.syncList.Items[i0];
+				viewPos = indices[i];
+				ListViewItem item = this.syncList.Items[viewPos];
 				// Tag holds the row's index in SyncTargetItems. After a sort the view position and
 				// the list index differ, so the model item is looked up through Tag.
-				int ni = (int)item.Tag;
-				SyncTargetItem syncItem = this.SyncTargetItems[ni];
+				int itemPos = (int)item.Tag;
+				SyncTargetItem syncItem = this.SyncTargetItems[itemPos];
 				if (syncItem.ParentDirection != SyncAction.NotSet) continue;
 				SyncAction original = syncItem.Direction;
 				// The case is chosen by OriginalDirection, the direction found by the compare, not
@@ -56,7 +56,7 @@ namespace MulSync {
 					// The entry exists only on the destination side. Its children are found by the
 					// FileTo path and are set to keep, because deleting the folder covers them.
 					case SyncAction.CreateSource:
-						SetToSubItemAction(syncItem.FileTo, ni, SyncAction.Delete);
+						SetToSubItemAction(syncItem.FileTo, itemPos, SyncAction.Delete);
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
 						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
@@ -65,7 +65,7 @@ namespace MulSync {
 					// The entry exists only on the source side, so its children are found by the
 					// FileFrom path.
 					case SyncAction.CreateDestination:
-						SetFromSubItemAction(syncItem.FileFrom, ni, SyncAction.Delete);
+						SetFromSubItemAction(syncItem.FileFrom, itemPos, SyncAction.Delete);
 						syncItem.Direction = SyncAction.Delete;
 						ChangeCount(original, SyncAction.Delete);
 						item.SubItems[ActionColumn].Text = Properties.Resources.mesDelete;
@@ -74,8 +74,8 @@ namespace MulSync {
 					// For a conflict, a side that is a folder has its children tied to this
 					// delete. A side that is a file has no children to change.
 					case SyncAction.Confrict:
-						if (!syncItem.FromIsFile) SetFromSubItemAction(syncItem.FileFrom, ni, SyncAction.Delete);
-						if (!syncItem.ToIsFile) SetToSubItemAction(syncItem.FileTo, ni, SyncAction.Delete);
+						if (!syncItem.FromIsFile) SetFromSubItemAction(syncItem.FileFrom, itemPos, SyncAction.Delete);
+						if (!syncItem.ToIsFile) SetToSubItemAction(syncItem.FileTo, itemPos, SyncAction.Delete);
 						syncItem.Direction = SyncAction.Delete;
 						// ChangeCount moves one from the old Direction's count to the Delete
 						// count. It must be given the value saved before Direction was

@@ -612,10 +612,10 @@ namespace MulSync
 				// If a file name is specified in the startup argument,
 				//   it will be read preferentially.
 				if (FileNameArgument.Length > 0) {
-					bool bKidoDekiType2 = ReadSyncSettingFile(FileNameArgument);
+					bool settingRead = ReadSyncSettingFile(FileNameArgument);
 					settingFileName = FileNameArgument;
 
-					if (bKidoDekiType2) {
+					if (settingRead) {
 						configSaved = true;
 						SetTitle(settingFileName, false);
 					}
@@ -623,9 +623,9 @@ namespace MulSync
 					// Load the file name in the history
 					settingFileName = syncSettingFileHistories[0].Filename;
 					if (String.IsNullOrEmpty(settingFileName) == false) {
-						bool bKidoDekiType2 = ReadSyncSettingFile(settingFileName);
+						bool settingRead = ReadSyncSettingFile(settingFileName);
 
-						if (bKidoDekiType2) {
+						if (settingRead) {
 							syncSettingFileHistories[0].Filename = settingFileName;
 							historyMenuItem1.Text = @"&1 " + settingFileName;
 							historyMenuItem1.Visible = true;

@@ -136,11 +136,11 @@ namespace MulSync.Services
                 nodeList = xmlDoc.GetElementsByTagName(WINDOW_WIDTH);
                 for (int i = 0; i < nodeList.Count; i++)
                 {
-                    string widthTo = nodeList.Item(i).InnerText;
+                    string windowWidth = nodeList.Item(i).InnerText;
                     try
                     {
                         // Zero, negative or non-numeric sizes keep the 600 by 480 default.
-                        int val = int.Parse(widthTo);
+                        int val = int.Parse(windowWidth);
                         if (val > 0)
                         {
                             appStatus.Width = val;
@@ -155,10 +155,10 @@ namespace MulSync.Services
                 nodeList = xmlDoc.GetElementsByTagName(WINDOW_HEIGHT);
                 for (int i = 0; i < nodeList.Count; i++)
                 {
-                    string heightTo = nodeList.Item(i).InnerText;
+                    string windowHeight = nodeList.Item(i).InnerText;
                     try
                     {
-                        int val = int.Parse(heightTo);
+                        int val = int.Parse(windowHeight);
                         if (val > 0)
                         {
                             appStatus.Height = val;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MulSync.Tests
 {
-    /// <summary>J6, J16 and the compare half of J4: SyncTargets on temporary folders.</summary>
+    /// <summary>Compare and the compare half of the detail settings: SyncTargets on temporary folders.</summary>
     public class CompareTests
     {
         [Fact]

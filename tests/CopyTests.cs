@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MulSync.Tests
 {
-    /// <summary>J9: CopyProc on the list a real compare produced.</summary>
+    /// <summary>Synchronize: CopyProc on the list a real compare produced.</summary>
     public class CopyTests
     {
         [System.Runtime.InteropServices.DllImport("libc")]

@@ -32,10 +32,10 @@ namespace MulSync.Views
             {
                 // Nearest is asked for so that a window spanning screens, or off every screen,
                 // still maps to one monitor handle.
-                IntPtr intPtr = Win32.MonitorFromWindow(form.Handle, MONITOR_DEFAULTTONEAREST);
+                IntPtr monitor = Win32.MonitorFromWindow(form.Handle, MONITOR_DEFAULTTONEAREST);
                 // 96 is the standard DPI at 100% scaling.
                 uint dpiX = 96, dpiY = 96;
-                Platform.Win8_1.GetInstance().GetDpiForMonitorX(intPtr, (int)MonitorDpiType.MDT_EFFECTIVE_DPI, out dpiX, out dpiY);
+                Platform.Win8_1.GetInstance().GetDpiForMonitorX(monitor, (int)MonitorDpiType.MDT_EFFECTIVE_DPI, out dpiX, out dpiY);
 
                 // Only the vertical value is returned; the horizontal one is discarded.
                 return dpiY;
